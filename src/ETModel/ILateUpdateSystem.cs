@@ -1,0 +1,13 @@
+using System;
+
+namespace ETModel
+{
+    public interface ILateUpdateSystem
+    {
+        /// <summary>
+        /// Per-frame late update for instances of Type.
+        /// </summary>
+        Type Type();
+        void Run(object o);
+    }
+}
