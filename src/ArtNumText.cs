@@ -71,7 +71,7 @@ public class ArtNumText : Text
                 int tempVertsIndex = i & 3;
                 m_TempVerts[tempVertsIndex] = verts[i];
                 m_TempVerts[tempVertsIndex].position *= unitsPerPixel;
-                m_TempVerts[tempVertsIndex].position.x += roundingOffset.x;
+                m_TempVerts[tempVertsIndex].position.x += roundingOffset.x + (i / 4 + 1) * (int) lineSpacing;
                 m_TempVerts[tempVertsIndex].position.y += roundingOffset.y;
                 if (tempVertsIndex == 3)
                     toFill.AddUIVertexQuad(m_TempVerts);
@@ -79,8 +79,8 @@ public class ArtNumText : Text
         }
         else
         {
-            // Only this path adds spacing. Quad n shifts right by (n+1) * (int)lineSpacing, so a
-            // lineSpacing of 2.7 gives offsets of 2, 4, 6 and so on.
+            // On both paths quad n shifts right by (n+1) * (int)lineSpacing, so a lineSpacing of
+            // 2.7 gives offsets of 2, 4, 6 and so on.
             int offsetX = (int) lineSpacing;
             for (int i = 0; i < vertCount; ++i)
             {
@@ -94,6 +94,7 @@ public class ArtNumText : Text
                     offsetX += (int) lineSpacing;
                 }
             }
+        }
 
             // Centred text resets to OriginalX, then moves left by (length+1) * spacing / 2. For
             // example, 3 characters at spacing 10 move it 20 units.
@@ -103,7 +104,6 @@ public class ArtNumText : Text
                 m_oriRt.localPosition = new Vector3(OriginalX, m_oriRt.localPosition.y, m_oriRt.localPosition.z);
                 rectTransform.localPosition = m_oriRt.localPosition - new Vector3((textLen + 1) * (int) lineSpacing * .5f, 0, 0);
             }
-        }
 
         m_DisableFontTextureRebuiltCallback = false;
     }

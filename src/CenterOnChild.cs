@@ -1,12 +1,14 @@
 using DG.Tweening;
+using ETModel;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// Snaps the child nearest the viewport centre after a drag. Only the content's x position is ever
-/// moved.
+/// Snaps the child nearest the viewport centre after a drag. Only the content's position on Axis is
+/// ever moved.
 /// </summary>
 public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandler
 {
@@ -214,12 +216,12 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 			// An exponential approach. At speed 9 and 60 fps, 15% of the remaining gap is closed
 			// each frame; a frame of 1/9 s or longer jumps straight to the target, because Lerp
 			// clamps.
-			newPos.x = Mathf.Lerp(_container.localPosition.x, _targetPos, centerSpeed * Time.deltaTime);
+			newPos[Axis] = Mathf.Lerp(_container.localPosition[Axis], _targetPos, centerSpeed * Time.deltaTime);
 
 			_container.localPosition = newPos;
 
 			// Stops within 0.01 units; the position is not forced exactly onto the target.
-			if (Mathf.Abs(_container.localPosition.x - _targetPos) < 0.01f)
+			if (Mathf.Abs(_container.localPosition[Axis] - _targetPos) < 0.01f)
 			{
 				_centering = false;
 			}
@@ -236,7 +238,7 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 		{
 			Start();
 		}
-		_targetPos = FindClosestPos(_container.localPosition.x, !positive);
+		_targetPos = FindClosestPos(_container.localPosition[Axis], !positive);
 	}
 
 	/// <summary>
@@ -257,7 +259,7 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 			Start();
 		}
 		
-		_targetPos = FindClosestPos(_container.localPosition.x, Positive());
+		_targetPos = FindClosestPos(_container.localPosition[Axis], Positive());
 	}
 
 	public void OnDrag(PointerEventData eventData)
@@ -320,13 +322,15 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 			}
 		}
 
-		// If the chosen index has no child, CenterChild and onCenter are left untouched.
-		if (_container.childCount <= childIndex)
+		// The positions count active children only. If the chosen index has no such child,
+		// CenterChild and onCenter are left untouched.
+		Transform child = _container.Cast<Transform>().Where(t => t.gameObject.activeInHierarchy).ElementAtOrDefault(childIndex);
+		if (child == null)
 		{
 			return closest;
 		}
 		
-		CenterChild = _container.GetChild(childIndex).gameObject;
+		CenterChild = child.gameObject;
 		CenterChildIndex = childIndex;
   
 		// Fires as soon as the target is chosen, before the content moves. The total is the number
@@ -375,7 +379,7 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 		}
 
 		Vector3 newPos = _container.localPosition;
-		newPos.x = _targetPos;
+		newPos[Axis] = _targetPos;
 		_container.localPosition = newPos;
 	}
 
@@ -392,4 +396,9 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 	///  根据当前滚动方向判断滚动散发, positive 表示方向在自然滑动的正方位, negative 表示方向与自然滑动方向相反
 	/// </summary> 
 	protected abstract bool Positive();
+
+	/// <summary>
+	/// Index of the localPosition component that snapping moves: 0 is x, 1 is y.
+	/// </summary>
+	protected virtual int Axis { get { return 0; } }
 }

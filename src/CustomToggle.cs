@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 [RequireComponent(typeof(RectTransform))]
 [LuaCallCS]
-public class CustomToggle : Selectable,IPointerClickHandler, ISubmitHandler, ICanvasElement
+public partial class CustomToggle : Selectable,IPointerClickHandler, ISubmitHandler, ICanvasElement
 {
 	public GameObject OnSelect;
 	public GameObject UnSelect;
@@ -20,31 +20,11 @@ public class CustomToggle : Selectable,IPointerClickHandler, ISubmitHandler, ICa
 	[HideInInspector]
 	public Outline OutlineEffect;
 
-	/// <summary>
-	/// mIsOn is separate from m_IsOn. Setting IsOn only swaps the two objects, without group logic
-	/// or onValueChanged.
-	/// </summary>
-	private bool mIsOn;
-	public bool IsOn
-	{
-		get { return mIsOn; }
-		set
-		{
-			mIsOn = value;
-			Select(mIsOn);
-		}
-	}
-
 	void Select(bool isOn)
 	{
 		ETModel.UtilGameObject.SetActiveself(UnSelect,!isOn);
 		ETModel.UtilGameObject.SetActiveself(OnSelect,isOn);
 	}
-
-	/// <summary>
-	/// Graphic affected by the CustomToggle.
-	/// </summary>
-	public Graphic graphic;
 
 	[SerializeField]
 	private CustomToggleGroup m_Group;
@@ -63,8 +43,7 @@ public class CustomToggle : Selectable,IPointerClickHandler, ISubmitHandler, ICa
 		get { return m_Group; }
 		set
 		{
-			m_Group = value;
-			SetToggleGroup(m_Group, true);
+			SetToggleGroup(value, true);
 			PlayEffect(true);
 		}
 	}
@@ -155,8 +134,6 @@ public class CustomToggle : Selectable,IPointerClickHandler, ISubmitHandler, ICa
 	}
 
 	#region Properties
-
-	public bool isOn { get { return m_IsOn; } set { Set(value); } }
 
 	void Set(bool value)
 	{
@@ -269,7 +246,6 @@ public class CustomToggle : Selectable,IPointerClickHandler, ISubmitHandler, ICa
 		Fade
 	}
 
-	public ToggleTransition toggleTransition = ToggleTransition.Fade;
 	/// <summary>
 	/// OnValueChanged callback that can be set in the Inspector.
 	/// </summary>

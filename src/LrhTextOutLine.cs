@@ -187,20 +187,20 @@ public class LrhTextOutLine : BaseMeshEffect
 					// scale the same way as the colour.
 					uvMinX = vMin.x / transform.lossyScale.x / Transform_Modify;
 					uvMinY = vMin.y / transform.lossyScale.y / Transform_Modify;
-					uvMaxX = vMax.x / transform.lossyScale.z / Transform_Modify;
+					uvMaxX = vMax.x / transform.lossyScale.x / Transform_Modify;
 				}
 				else
 				{
 					uvMinX = vMin.x / transform.lossyScale.x * canvas.transform.localScale.x;
 					uvMinY = vMin.y / transform.lossyScale.y * canvas.transform.localScale.y;
-					uvMaxX = vMax.x / transform.lossyScale.z * canvas.transform.localScale.z;
+					uvMaxX = vMax.x / transform.lossyScale.x * canvas.transform.localScale.x;
 				}
 			}
 			else if (canvasScaler != null && canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ConstantPixelSize)
 			{
 				uvMinX = vMin.x / transform.lossyScale.x;
 				uvMinY = vMin.y / transform.lossyScale.y;
-				uvMaxX = vMax.x / transform.lossyScale.z;
+				uvMaxX = vMax.x / transform.lossyScale.x;
 			}
 			else
 			{

@@ -24,11 +24,11 @@ public class SetFullScreen : MonoBehaviour
 	
 	bool mInited = false;
     /// <summary>
-    /// Re-runs Start, but Start returns at once after its first run, so this only adapts a
-    /// component whose Start has not run yet.
+    /// Runs the adaptation again; the offsets are added to the current values once more.
     /// </summary>
     public void ReInit()
     {
+        mInited = false;
         Start();
     }
 	/// <summary>

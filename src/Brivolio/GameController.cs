@@ -27,6 +27,7 @@ namespace Brivolio
         private static bool m_RegisteredMsgHandler = false;
         private void RegisterMsgHandler()
         {
+            RemoveGameMsgHandler();
             Game.Scene.GetComponent<DispatherLuaMessageComponent>().AddGameMsgHandler(OnGameMsg);
             m_RegisteredMsgHandler = true;
         }

@@ -18,37 +18,37 @@ namespace ETModel
     {
         #region UGUITools - Event
         /// <summary>
-        /// Each Add registers a new wrapper lambda rather than action itself, so adding the same
-        /// action twice makes it run twice per event.
+        /// Add and Remove pass action.Invoke, which compares equal for the same action, so Remove
+        /// takes off what Add put on. Adding the same action twice makes it run twice per event.
         /// </summary>
         public static void Add(this Button.ButtonClickedEvent buttonClickedEvent, Action action)
         {
-            buttonClickedEvent.AddListener(() => { action(); });
+            buttonClickedEvent.AddListener(action.Invoke);
         }
 
         public static void Remove(this Button.ButtonClickedEvent buttonClickedEvent, Action action)
         {
-            buttonClickedEvent.RemoveListener(() => { action(); });
+            buttonClickedEvent.RemoveListener(action.Invoke);
         }
 
         public static void Add(this InputField.SubmitEvent inputFieldValueChangedEvent, Action<string> action)
         {
-            inputFieldValueChangedEvent.AddListener((string value) => { action(value); });
+            inputFieldValueChangedEvent.AddListener(action.Invoke);
         }
 
         public static void Remove(this InputField.SubmitEvent inputFieldValueChangedEvent, Action<string> action)
         {
-            inputFieldValueChangedEvent.RemoveListener((string value) => { action(value); });
+            inputFieldValueChangedEvent.RemoveListener(action.Invoke);
         }
 
         public static void Add(this Toggle.ToggleEvent buttonClickedEvent, Action<bool> action)
         {
-            buttonClickedEvent.AddListener((bool b) => { action(b); });
+            buttonClickedEvent.AddListener(action.Invoke);
         }
 
         public static void Remove(this Toggle.ToggleEvent buttonClickedEvent, Action<bool> action)
         {
-            buttonClickedEvent.RemoveListener((bool b) => { action(b); });
+            buttonClickedEvent.RemoveListener(action.Invoke);
         }
 
         /// <summary>
@@ -61,21 +61,21 @@ namespace ETModel
 
         public static void Add(this Dropdown.DropdownEvent dropDownEvent, Action<int> action)
         {
-            dropDownEvent.AddListener((int arg) =>{ action(arg); });
+            dropDownEvent.AddListener(action.Invoke);
         }
         public static void Remove(this Dropdown.DropdownEvent dropDownEvent, Action<int> action)
         {
-            dropDownEvent.RemoveListener((int arg) => { action(arg); });
+            dropDownEvent.RemoveListener(action.Invoke);
         }
 
         //自定义代理
         public static void Add(this CustomDropdown.CustomDropdownEvent customDropdownEvent, Action<int> action)
         {
-            customDropdownEvent.AddListener((int arg) => { action(arg); });
+            customDropdownEvent.AddListener(action.Invoke);
         }
         public static void Remove(this CustomDropdown.CustomDropdownEvent customDropdownEvent, Action<int> action)
         {
-            customDropdownEvent.RemoveListener((int arg) => { action(arg); });
+            customDropdownEvent.RemoveListener(action.Invoke);
         }
         #endregion
 

@@ -1,6 +1,7 @@
 namespace ETModel
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;

@@ -11,14 +11,6 @@ namespace ETModel
     using Brivolio;
 
     /// <summary>
-    /// Chooses the volume setting and whether a new clip replaces the single background track.
-    /// </summary>
-    public enum SoundType
-    {
-        BG,//背景音
-        EFFECT,//音效
-    }
-    /// <summary>
     /// 音频管理
     /// </summary>
     [LuaCallCS]
@@ -160,11 +152,11 @@ namespace ETModel
             objAudio.transform.SetParent(AudiosParent.transform);
             objAudio.name = audioName;
             AudioController controller = objAudio.GetComponent<AudioController>();
-            // Releasing a background controller also clears music and its entry so they do not
-            // point to a pooled object.
+            // Releasing a controller also drops its entry (when it is still this controller's) and,
+            // for background music, clears music so they do not point to a pooled object.
             controller.ReleaseAction = () =>
             {
-                ReleaseAudioPrefab(controller);
+                ReleaseAudioPrefab(controller, mAudioDic.TryGetValue(audioName, out var current) && current == controller, audioName);
                 if (soundType == SoundType.BG)
                 {
                     music = null;

@@ -75,6 +75,7 @@ namespace ETModel
         public async Task<WebRequestResponse> StartResVersionAsync()
         {
             string downloadUrl = "";
+            ClearRBundle(); // the component is reused by every DownloadResAndInit: start from empty queues
             
             WebRequestResponse response = new WebRequestResponse(true, 0, "");
             
@@ -595,6 +596,7 @@ namespace ETModel
                 return false;
             }
             string url = "";
+            ClearRBundle(); // a retry downloads the same apk again on this component
             WebRequestResponse response = new WebRequestResponse();
             response.code = -100;
 

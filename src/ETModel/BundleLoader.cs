@@ -67,7 +67,7 @@ namespace ETModel
 	    private IEnumerator LoadAssetsCoroutine(LoadCallback cb)
 	    {
 			LoadAllAssetsAsyncFinish = false;
-			string bundlePath = PathManager.GetAssetBundlePathForGame(GS.gameName);
+			string bundlePath = PathManager.GetAssetBundlePathForGame(GS.gameName) + PathManager.GetAssetBundleNameForGame(GS.gameName);
 			Log.Error("LoadAssetsCoroutine(" + GS.gameName + ") :" + bundlePath);
 
 			AssetBundleCreateRequest bundleLoadRequest = AssetBundle.LoadFromFileAsync(bundlePath);

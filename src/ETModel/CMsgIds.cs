@@ -8,11 +8,11 @@ namespace ETModel
         public TMsgIds ids;
 
         /// <summary>
-        /// Builds the ids from the main id, the sub id and the custom flag.
+        /// Builds the ids from the main id, the sub id, the custom flag and idRes.
         /// </summary>
         public CMsgIds(byte idMain, byte idSub, bool isCustomed = false, uint idRes = 0)
         {
-            ids = new TMsgIds(idMain, idSub, isCustomed);
+            ids = new TMsgIds(idMain, idSub, isCustomed, idRes);
         }
     }
 }

@@ -9,6 +9,7 @@ namespace ETModel
 	using ETModel.BuryingID;
 
 	using Brivolio;
+	using LuaInterface;
 
 	using Newtonsoft.Json.Linq;
 
@@ -31,7 +32,7 @@ namespace ETModel
 			if (string.IsNullOrEmpty(url))
 			{
 				url = "http://config.example/PlanManage/GamePlanApi/GetResult";
-				if (VersionManager.VersionSetter.Environment == EM_BundleEnvironment.Formal)
+				if (VersionManager.VersionSetter.Environment == EM_Environment.Online)
 				{
 					url = "http://settings.example:25538/PlanManage/GamePlanApi/GetResult";
 
@@ -115,7 +116,7 @@ namespace ETModel
 			am.RunAsyncWithCB<WebResult>(() =>
 			{
 				string resp = HelperHttp.Instance.HttpPostService(url, json, out EM_HttpResult code,
-					connectTimeout: 10000, receiveTimeout: 10000, header: EM_HttpPostHead.Json);
+					timeOut: 10000, readWriteTimeOut: 10000, head: EM_HttpPostHead.Json);
 
 				return new WebResult { Resp = resp, Result = code };
 

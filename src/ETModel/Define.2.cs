@@ -18,7 +18,7 @@ namespace ETModel
 	/// <summary>
 	/// Byte offsets and size limits for the packet header and message buffers.
 	/// </summary>
-	public static class Packet 
+	public class Packet 
 	{
 		/// <summary>
 		/// Header layout: flag at byte 0, opcode from byte 1, body from byte 4.

@@ -118,9 +118,8 @@ namespace ETModel
         private int FindMark(int pos, string text, out int index)
         {
             index = 0;
-            // pos + 3 < Length means a mark in the last three characters is not recognized, so
-            // "ab{0}" stays literal.
-            if (pos + 3 < text.Length && text[pos] == '{' && char.IsDigit(text[pos + 1]))
+            // A mark needs at least '{', a digit and '}', so "ab{0}" is a mark too.
+            if (pos + 2 < text.Length && text[pos] == '{' && char.IsDigit(text[pos + 1]))
             {
                 StringBuilder digits = new StringBuilder();
                 for (int i = pos + 1; i < text.Length; ++i)

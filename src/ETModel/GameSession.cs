@@ -198,7 +198,7 @@ namespace ETModel
 
             if (lastIndexOfDot >= 0)
             {
-                assetKey = fileName.Substring(lastIndexOfDot, fileName.Length - lastIndexOfDot);
+                assetKey = fileName.Substring(lastIndexOfDot + 1, fileName.Length - lastIndexOfDot - 1);
             }
             else
             {

@@ -128,8 +128,8 @@ namespace ETModel
 
 
         /// <summary>
-        /// Same return convention as HttpPostService, with fixed 20 s timeouts. jsonArgs is written
-        /// as a request body and must not be null.
+        /// Same return convention as HttpPostService, with fixed 20 s timeouts. jsonArgs, when not
+        /// empty, is appended to the URL as its query string.
         /// </summary>
         public string HttpGetService(string serviceUrl, string jsonArgs, out EM_HttpResult result)
         {
@@ -142,7 +142,8 @@ namespace ETModel
             string result_status = "";
             try
             {
-                HttpWebRequest Request = WebRequest.Create(serviceUrl) as HttpWebRequest;
+                // A GET carries no body, so the arguments go in the query string.
+                HttpWebRequest Request = WebRequest.Create(string.IsNullOrEmpty(jsonArgs) ? serviceUrl : serviceUrl + (serviceUrl.Contains("?") ? "&" : "?") + jsonArgs) as HttpWebRequest;
                 if (Request == null)
                 {
                     result = EM_HttpResult.RequestNull;
@@ -155,16 +156,6 @@ namespace ETModel
                 Request.Timeout = 20000;
                 Request.ReadWriteTimeout = 20000;
                 Request.KeepAlive = false;
-                byte[] data = Encoding.UTF8.GetBytes(jsonArgs);
-                Request.ContentLength = data.Length;
-
-
-                using (Stream postStrem = Request.GetRequestStream())
-                {
-                    postStrem.Write(data, 0, data.Length);//写入参数
-                    postStrem.Flush();//清空缓冲区
-                    postStrem.Close();
-                }
                 using (HttpWebResponse response = Request.GetResponse() as HttpWebResponse)
                 {
                     if (response == null)

@@ -157,9 +157,9 @@ namespace ETModel
 
         public static void buy(string orderStr, byte[] goodsIcon, string objName, string callBackName)
         {
-            // Here the order string itself is used as the Java method name, so the goods icon and
-            // callback names go to whatever static method it names.
-            GetJC().CallStatic(orderStr, goodsIcon, objName, callBackName);
+            // Forwarded to Java "pay" with the order string, the goods icon as PNG bytes and the
+            // callback object and method names.
+            GetJC().CallStatic("pay", orderStr, goodsIcon, objName, callBackName);
         }
 
         /// <summary>

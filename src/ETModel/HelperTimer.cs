@@ -132,7 +132,7 @@ namespace ETModel
             // 0 is never handed out, so Kill(0) matches nothing.
             t.id = ++UpdateID;
             // Seconds to ticks: 1.5 s adds 15,000,000 ticks.
-            t.time = DateTime.Now.Ticks + (int)(time * 10000000);
+            t.time = DateTime.Now.Ticks + (long)(time * 10000000);
             t.func = func;
             t.flag = flag;
             mAdd.Add(t);

@@ -135,9 +135,9 @@ namespace ETModel
         {
             if (mGameObjects == null || mGameObjects.Count == 0) { return; }
 
-            // Width is taken as the last glyph's left edge, leaving out its own width, so centring
-            // is offset by half of that width.
-            float TotalWidth = mGameObjects[mGameObjects.Count - 1].rectTransform.localPosition.x;
+            // Width runs to the last glyph's right edge: its left edge plus its scaled width.
+            RectTransform last = mGameObjects[mGameObjects.Count - 1].rectTransform;
+            float TotalWidth = last.localPosition.x + last.sizeDelta.x * last.localScale.x;
 
             // Left alignment, or any other value, makes no change and does not apply mOffset.
             switch (Align)

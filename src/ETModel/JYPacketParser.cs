@@ -56,14 +56,14 @@ namespace ETModel
                         Log.Error($"Invalid MsgHeadSize ! (0x{tmepMsgLen:X4} > {1024}, index=0) <TASK:GETMSGINFO:GIVEUP>");
                         finish = true;
                     }
-                    else if(tmepMsgLen > this.buffer.Length)
+                    else if(tmepMsgLen - index > this.buffer.Length)
                     {
                         Log.Warning("Data Not Enough, expact-->" + tmepMsgLen + ", actually-->" + this.buffer.Length);
                         finish = true;
                     }
                     else
                     {
-                        this.buffer.Read(this.msgBuffer, index, tmepMsgLen); //这里加4可能会拿到脏数据
+                        this.buffer.Read(this.msgBuffer, index, tmepMsgLen - index);
                         // Starting at 4 leaves the header bytes unchanged. The bound is the header
                         // length, counted from the start of msgBuffer.
                         for (int i = index; i < tmepMsgLen; i++)
@@ -73,8 +73,10 @@ namespace ETModel
                         //注意： 这里是小端，0-1 长度，2 x ， 3 x 
                         var msgStrBuffer = new byte[tmepMsgLen];
                         Array.Copy(this.msgBuffer, 0, msgStrBuffer, 0, tmepMsgLen);
+                        msgItem = new MessageItem(MsgType, MsgWord, msgStrBuffer);
 
                         isOK = true;
+                        finish = true;
                     }
 
                 }

@@ -47,7 +47,7 @@ namespace ETModel
             {
                 return;
             }
-            objList.Clear();
+            objList = new List<Transform>();
             if(tweenList != null)
             {
                 // A passed list is used as is, not copied.

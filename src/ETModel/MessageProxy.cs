@@ -17,6 +17,7 @@ namespace ETModel
         {
             this.type = type;
             this.action2 = action;
+            this.action = (s, m) => action(s, (MessageItem)m);
         }
 
         public void Handle(Session session, object message)

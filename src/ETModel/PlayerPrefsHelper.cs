@@ -101,7 +101,8 @@ namespace ETModel
             var list = GetStringListFromPlayerPrefs(key);
 
             // The list is never null here because key is non-empty. If the stored value is empty,
-            // the list starts as [""], so a first add of "x" stores ",x".
+            // the list starts as [""]; that entry is dropped so a first add of "x" stores "x".
+            list.Remove("");
             if (!list.Contains(add))
             {
                 list.Add(add);

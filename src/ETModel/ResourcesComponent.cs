@@ -708,11 +708,10 @@ namespace ETModel
 
 			string s = fileName;
 			int index = fileName.LastIndexOf('.');
-			// For a dotted module name the substring starts at the dot itself, so the asset name
-			// looked up keeps its leading '.'.
+			// For a dotted module name the asset name is the part after the last dot.
 			if (index >= 0)
 			{
-				s = fileName.Substring(index, fileName.Length - index);
+				s = fileName.Substring(index + 1, fileName.Length - index - 1);
 			}
 			else
 			{

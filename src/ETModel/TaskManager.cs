@@ -126,6 +126,7 @@ namespace ETModel
 					if (TaskManager.Instance.Pause)
 					{
 						yield return null;
+						continue;
 					}
 
 					if (this.mPaused)

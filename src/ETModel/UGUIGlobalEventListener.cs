@@ -23,15 +23,15 @@ namespace ETModel
 
         void Update()
         {
-            if (EventSystem.current == null)
+            if (UnityEngine.EventSystems.EventSystem.current == null)
                 return;
             // Fires every frame while something is selected, not only once on the press, so
             // handlers must tolerate repeated calls.
-            if (EventSystem.current.currentSelectedGameObject == null)
+            if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject == null)
                 return;
             if (OnPointerDownEvent != null)
             {
-                OnPointerDownEvent(EventSystem.current.currentSelectedGameObject);
+                OnPointerDownEvent(UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject);
             }
         }
     }

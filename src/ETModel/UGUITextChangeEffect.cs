@@ -83,7 +83,7 @@ namespace ETModel
             {
                 currentTime = Time.time;
                 num = Mathf.Lerp(mOldCount, mNewCount, t);
-                t += currentTime - startTime;
+                t = currentTime - startTime;
 
                 if (num < 0)
                     num = 0;
@@ -117,9 +117,10 @@ namespace ETModel
             }
         }
 
-        void Disable()
+        void OnDisable()
         {
             mRunner.Stop();
+            mChangeStart = false;
         }
 
         void OnDestroy()

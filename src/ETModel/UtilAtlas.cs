@@ -246,7 +246,8 @@ public static class UtilAtlas
 
     public static Sprite GetSpriteFromABAtlas(string name, string atlas)
     {
-        return ETModel.Game.Scene.GetComponent<ResourcesComponent>().GetAsset("Prefabs/Atlas/" + atlas, name,true,"common") as Sprite;
+        ResourcesComponent resources = ETModel.Game.Scene.GetComponent<ResourcesComponent>();
+        return resources.GetAsset(resources.GetABName(atlas, "Prefabs/Atlas/"), name,true,"common") as Sprite;
     }
 
 }

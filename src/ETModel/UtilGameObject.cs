@@ -32,7 +32,7 @@ public static class UtilGameObject {
         }
         return ret;
     }
-    public static T GetOrAddComponent<T>(this GameObject obj) where T :Component
+    public static T GetOrAddComponent<T>(this GameObject obj) where T :UnityEngine.Component
     {
         T ret = obj.GetComponent<T>();
         if (ret == null)

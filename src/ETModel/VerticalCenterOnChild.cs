@@ -16,6 +16,7 @@ namespace ETModel
         {
             return this.mSwipeDeltaVect.y > 0;
         }
+        protected override int Axis { get { return 1; } }
         protected override float ViewRectSize()
         {
             if (this._viewRect != null)

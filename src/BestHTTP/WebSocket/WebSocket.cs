@@ -2,6 +2,7 @@ using System;
 using BestHTTP.WebSocket.Frames;
 
 using LuaInterface;
+using Brivolio;
 
 namespace BestHTTP.WebSocket
 {

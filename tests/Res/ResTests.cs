@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Text;
+using Eldeto.Util;
+using ETModel;
+using StubServer;
+using UnityEngine;
+using Xunit;
+
+namespace Hall.Tests.Res
+{
+	/// <summary>Version rules, the local Version.json format and asset loading from downloaded bundles.</summary>
+	[Collection("Game")]
+	public class ResTests : IDisposable
+	{
+		private readonly string site = Path.Combine(Path.GetTempPath(), "hall-res-" + Guid.NewGuid().ToString("N"));
+		private readonly string persistent = PathHelper.AppResPersistentPath;
+
+		public ResTests()
+		{
+			Assert.NotNull(Game.Scene);
+			Game.Close();
+			Game.EventSystem.Add(DLLType.Model, typeof(ResourcesComponent).Assembly);
+			ResourcesComponent.AssetBundleManifestObjectList.Clear();
+			ResourcesComponent.GameAssetBundleManifestObjectList.Clear();
+		}
+
+		public void Dispose()
+		{
+			Game.Close();
+			if (Directory.Exists(site)) Directory.Delete(site, true);
+		}
+
+		/// <summary>Packs site/name as the server does and puts it where the downloader stores it.</summary>
+		private void Bundle(string dir, string name, params (string file, string text)[] files)
+		{
+			foreach (var (file, text) in files)
+			{
+				string path = Path.Combine(site, name, file);
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
+				File.WriteAllText(path, text);
+			}
+			string to = Path.Combine(persistent, dir);
+			Directory.CreateDirectory(to);
+			File.WriteAllBytes(Path.Combine(to, name), DownloadSite.Pack(Path.Combine(site, name)));
+		}
+
+		[Fact]
+		public void HotFixModeRules()
+		{
+			VersionManager vm = new VersionManager();
+			Assert.Equal(HotFixMode.Error, vm.GetHotFixMode());
+			vm.LocalVersionInfo = new VersionInfo { AppVersion = 5, Version = "1.0.0" };
+			vm.RemoteVersionInfo = new VersionInfo { AppVersion = 5, ForceUpdate = true, ResVersion = 3 };
+			Assert.Equal(HotFixMode.ResUpdateMode, vm.GetHotFixMode());
+			Assert.Equal("1.0.0.3", vm.RefreshShowVersion());
+			vm.RemoteVersionInfo = new VersionInfo { AppVersion = 6, ForceUpdate = false, MinCapableVersion = 5 };
+			Assert.Equal(HotFixMode.HasFullApp_AlternativeUpdate, vm.GetHotFixMode());
+			vm.RemoteVersionInfo.MinCapableVersion = 6;
+			Assert.Equal(HotFixMode.HasFullApp_ForceUpdate, vm.GetHotFixMode());
+			Assert.Equal("http://downloads.example/FullSpeedFlight/", vm.DownloadUrlPrefix);
+		}
+
+		[Fact]
+		public void VersionFileAndMd5Formats()
+		{
+			string path = Path.Combine(site, "Version.json");
+			HelperJson.SaveEncyptJson(new VersionInfo { AppVersion = 7, Version = "2.1", ResVersion = 4 }, path);
+			string text = File.ReadAllText(path);
+			Assert.DoesNotContain("2.1", text);
+			VersionInfo back = HelperJson.DecyptToObject<VersionInfo>(text);
+			Assert.Equal(("2.1", 7, 4), (back.Version, back.AppVersion, back.ResVersion));
+
+			Assert.Equal("", UtilMD5.FileMD5(Path.Combine(site, "missing")));
+			File.WriteAllText(path, "abc");
+			Assert.Equal("900150983cd24fb0d6963f7d28e17f72", UtilMD5.FileMD5(path));
+		}
+
+		[Fact]
+		public void AssetsComeFromDownloadedBundlesWithResourcesFallback()
+		{
+			Bundle("common", "common@config__hallnote", ("hallnote.txt", "note"), ("AssetBundleManifest.json", "[\"common@config__shared\"]"));
+			Bundle("common", "common@config__shared", ("shared.txt", "shared"));
+			Bundle("", "common@code", ("main.lua", "function Main() end"));
+			File.WriteAllBytes(Path.Combine(persistent, "common", "common"), DownloadSite.Pack(Path.Combine(site, "common@config__hallnote")));
+			ResourcesComponent res = Game.Scene.AddComponent<ResourcesComponent>();
+			ResourcesComponent.AssetBundleManifestObjectList.Add(res.GetAsset("common", "AssetBundleManifest") as AssetBundleManifest);
+
+			// the dependency is loaded first and counted with the bundle
+			Assert.Equal("note", res.GetAsset<TextAsset>("HallNote", "Config/").text);
+			res.GetAsset<TextAsset>("hallnote", "Config/");
+			Assert.Contains("common@config__hallnote:2", res.DebugString());
+			Assert.Contains("common@config__shared:1", res.DebugString());
+			res.UnloadBundle("common@config__hallnote");
+			res.UnloadBundle("common@config__hallnote");
+			Assert.DoesNotContain("common@config__", res.DebugString());
+
+			// not in any bundle: Resources
+			Assert.NotNull(res.GetAsset<VersionSetting>("VersionSetting", ""));
+			// Lua sources of the code bundle, by path or by dotted module name
+			Assert.Equal("function Main() end", Encoding.UTF8.GetString(res.LoadLua("common@code", "main", out _)));
+			Assert.NotNull(res.LoadLua("common@code", "hall.main", out _));
+		}
+	}
+}
