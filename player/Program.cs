@@ -25,10 +25,8 @@ static class Program
         Console.WriteLine("dataPath " + Application.dataPath + ", persistentDataPath " + Application.persistentDataPath + ", platform " + Application.platform);
 
         // the scene: Canvas / UGUIPanels / Panels, stretched over the screen
-        var canvas = new GameObject("Canvas", typeof(RectTransform));
+        var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
         ((RectTransform)canvas.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
-        Type canvasType = Type.GetType("UnityEngine.Canvas, UnityEngine");
-        if (canvasType != null) canvas.AddComponent(canvasType);
         Transform parent = canvas.transform;
         foreach (string name in new[] { "UGUIPanels", "Panels" })
         {
@@ -38,6 +36,7 @@ static class Program
             parent = rt;
         }
 
+        // by name, so the start builds while Init.cs is still out of the build
         Type init = Type.GetType("ETModel.Init, Assembly-CSharp");
         if (init == null) { Console.Error.WriteLine("ETModel.Init is not in Assembly-CSharp"); return 1; }
         new GameObject("Init").AddComponent(init);

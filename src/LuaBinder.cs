@@ -11,12 +11,12 @@ public static class LuaBinder
 		CustomToggleGroupWrap.Register(L);
 		CustomToggleWrap.Register(L);
 		FlexibleUIWrap.Register(L);
-		// FlexibleUIButtonWrap.Register(L);
+		FlexibleUIButtonWrap.Register(L);
 		LrhTextOutLineWrap.Register(L);
 		// ResourcePoolsWrap.Register(L);
 		VersionSettingWrap.Register(L);
 		L.BeginModule("FlexibleUIButton");
-		// FlexibleUIButton_ButtonTypeWrap.Register(L);
+		FlexibleUIButton_ButtonTypeWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Brivolio");
 		Brivolio_EventListenerWrap.Register(L);

@@ -37,7 +37,7 @@ namespace ETModel
                 {
                     field.SetValue(refer, found.gameObject);
                 }
-                else if (typeof(Component).IsAssignableFrom(field.FieldType))
+                else if (typeof(UnityEngine.Component).IsAssignableFrom(field.FieldType))
                 {
                     field.SetValue(refer, found.GetComponent(field.FieldType));
                 }

@@ -23,6 +23,14 @@ local function chk(a, ...)
   return a, ...
 end
 local function wrap(f) return function(...) return chk(f(...)) end end
+-- as in Lua 5.1, __eq runs only for two objects that share it; other pairs are unequal
+local function eq(f)
+  return function(a, b)
+    local ma, mb = getmetatable(a), getmetatable(b)
+    if rawget(ma, '__eq') ~= rawget(mb, '__eq') then return false end
+    return f(a, b)
+  end
+end
 local function lookup(m, o, k)
   while m do
     local v = rawget(m, k)
@@ -44,7 +52,7 @@ local function assign(m, o, k, v)
   end
   error('field or property ' .. tostring(k) .. ' does not exist', 2)
 end
-return wrap,
+return wrap, eq,
   function(o, k) return lookup(getmetatable(o), o, k) end,
   function(o, k, v) return assign(getmetatable(o), o, k, v) end,
   { __index = function(t, k) return lookup(t, t, k) end, __newindex = function(t, k, v) return assign(t, t, k, v) end }
@@ -55,7 +63,7 @@ return wrap,
 
         internal KLua lua;
         public IntPtr L;
-        internal int errorMarkRef, wrapRef, indexRef, newindexRef, staticRef, tracebackRef, uboxRef;
+        internal int errorMarkRef, wrapRef, eqRef, indexRef, newindexRef, staticRef, tracebackRef, uboxRef;
         internal readonly ObjectTranslator translator = new ObjectTranslator();
         readonly Dictionary<Type, int> metas = new Dictionary<Type, int>();
         readonly List<Delegate> alive = new List<Delegate>();
@@ -69,6 +77,7 @@ return wrap,
         {
             lua = new KLua(true);
             L = lua.Handle;
+            LuaDLL.Forget(L);
             states[L] = this;
             main = this;
             lua.NewTable();
@@ -85,10 +94,11 @@ return wrap,
             lua.Pop(1);
             if (lua.LoadString(Boot, "tolua") != KStatus.OK) throw new LuaException(lua.ToString(-1, false));
             lua.RawGetInteger(REG, errorMarkRef);
-            lua.Call(1, 4);
+            lua.Call(1, 5);
             staticRef = lua.Ref(KeraLua.LuaRegistry.Index);
             newindexRef = lua.Ref(KeraLua.LuaRegistry.Index);
             indexRef = lua.Ref(KeraLua.LuaRegistry.Index);
+            eqRef = lua.Ref(KeraLua.LuaRegistry.Index);
             wrapRef = lua.Ref(KeraLua.LuaRegistry.Index);
             gcFunc = Collect;
             searcher = Search;
@@ -171,6 +181,12 @@ return wrap,
         public void RegFunction(string name, LuaCSFunction func)
         {
             PushWrapped(func);
+            if (name == "__eq")
+            {
+                lua.RawGetInteger(REG, eqRef);
+                lua.Insert(-2);
+                lua.Call(1, 1);
+            }
             RawSetField(-2, name);
         }
 
@@ -393,8 +409,8 @@ return wrap,
             if (lua == null) return;
             states.Remove(L);
             if (main == this) main = null;
-            LuaDLL.Forget(L);
             lua.Close();
+            LuaDLL.Forget(L);
             lua = null;
             alive.Clear();
         }

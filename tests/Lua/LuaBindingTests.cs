@@ -32,8 +32,12 @@ namespace Hall.Tests.Lua
 				v.Environment = 1
 				return v.UrlPrefix_BETA .. '|' .. v.Environment .. '|' .. tostring(v == v)"));
 
-			// AppSecretKey is registered by the base class NetworkComponent only
-			Assert.Equal("k", Run("local n = ETModel.NetOuterComponent.New() n.AppSecretKey = 'k' return n.AppSecretKey"));
+			// a FlexibleUIButton reads skinData, which only its base FlexibleUI registers
+			FlexibleUIButton button = new GameObject("b").AddComponent<FlexibleUIButton>();
+			button.skinData = ScriptableObject.CreateInstance<FlexibleUIData>();
+			lua.DoString("function Inspect(b) b.Type = FlexibleUIButton.ButtonType.Warning return b.skinData end");
+			Assert.Same(button.skinData, lua.GetFunction("Inspect").Call(button)[0]);
+			Assert.Equal(FlexibleUIButton.ButtonType.Warning, button.Type);
 		}
 
 		[Fact]
@@ -65,6 +69,8 @@ namespace Hall.Tests.Lua
 				local _, e = pcall(Eldeto.Util.UtilMD5.MD5Encrypt, {})
 				local ok2, e2 = pcall(function() return ETModel.Third.FrameTimerHeap.AddTimer(1) end)
 				return e:match('bad argument.*') .. '|' .. tostring(not ok2 and e2:find('arguments') ~= nil)"));
+			// the getter's NullReferenceException on a receiver that is not an object
+			Assert.Contains("attempt to index UrlPrefix on a nil value", (string)Run("return select(2, pcall(function() return VersionSetting.UrlPrefix end))"));
 			Assert.Contains("read-only", Assert.Throws<LuaException>(() => lua.DoString("ETModel.NetOuterComponent.New().Count = 1")).Message);
 			Assert.Contains("boom", Assert.Throws<LuaException>(() => lua.DoString("error('boom')")).Message);
 		}

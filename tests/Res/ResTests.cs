@@ -27,7 +27,6 @@ namespace Hall.Tests.Res
 
 		public void Dispose()
 		{
-			Game.Close();
 			if (Directory.Exists(site)) Directory.Delete(site, true);
 		}
 
@@ -79,10 +78,10 @@ namespace Hall.Tests.Res
 		[Fact]
 		public void AssetsComeFromDownloadedBundlesWithResourcesFallback()
 		{
-			Bundle("common", "common@config__hallnote", ("hallnote.txt", "note"), ("AssetBundleManifest.json", "[\"common@config__shared\"]"));
+			Bundle("common", "common@config__hallnote", ("hallnote.txt", "note"));
 			Bundle("common", "common@config__shared", ("shared.txt", "shared"));
+			Bundle("common", "common", ("AssetBundleManifest.json", "{\"common@config__hallnote\": [\"common@config__shared\"]}"));
 			Bundle("", "common@code", ("main.lua", "function Main() end"));
-			File.WriteAllBytes(Path.Combine(persistent, "common", "common"), DownloadSite.Pack(Path.Combine(site, "common@config__hallnote")));
 			ResourcesComponent res = Game.Scene.AddComponent<ResourcesComponent>();
 			ResourcesComponent.AssetBundleManifestObjectList.Add(res.GetAsset("common", "AssetBundleManifest") as AssetBundleManifest);
 
@@ -94,6 +93,10 @@ namespace Hall.Tests.Res
 			res.UnloadBundle("common@config__hallnote");
 			res.UnloadBundle("common@config__hallnote");
 			Assert.DoesNotContain("common@config__", res.DebugString());
+
+			// sprites of a raw-image bundle
+			Bundle("common", "common@rawimages__bg", ("bg.png", ""));
+			Assert.Equal("bg", res.GetRawSprite("bg").name);
 
 			// not in any bundle: Resources
 			Assert.NotNull(res.GetAsset<VersionSetting>("VersionSetting", ""));

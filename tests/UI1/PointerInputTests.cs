@@ -5,6 +5,7 @@ using ETModel;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
+using EventSystem = UnityEngine.EventSystems.EventSystem;
 
 namespace Hall.Tests.UI1
 {

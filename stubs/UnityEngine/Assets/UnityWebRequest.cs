@@ -1,6 +1,6 @@
 // Part of the stand-in for the Unity engine: UnityWebRequest and its download handler, real HTTP through HttpClient.
 // Each request gets its own HttpClient, which takes HttpClient.DefaultProxy (http_proxy) as it stands then.
-// As in Unity: error is "" on success; an HTTP status >= 400 gives error "HTTP/1.1 <code> <reason>" and
+// As in Unity: error is null on success; an HTTP status >= 400 gives error "HTTP/1.1 <code> <reason>" and
 // responseCode = the status; a failed connection gives responseCode 0 and "Cannot connect to destination host".
 using System;
 using System.IO;
@@ -91,7 +91,7 @@ namespace UnityEngine.Networking
                             if (downloadHandler != null) lock (downloadHandler.buffer) downloadHandler.buffer.Write(chunk, 0, n);
                             Interlocked.Add(ref received, n);
                         }
-                        error = responseCode >= 400 ? "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase : "";
+                        error = responseCode >= 400 ? "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase : null;
                     }
                 }
             }

@@ -121,7 +121,7 @@ namespace UnityEngine
         }
 
         // Application.Quit(): at the end of the current frame, or now between frames.
-        public static void Quit()
+        internal static void Quit()
         {
             QuitRequested = true;
             if (!InFrame) DoQuit();

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public partial class AndroidJavaObject : IDisposable
+    public partial class AndroidJavaObject
     {
         protected readonly string className;
 
@@ -25,10 +25,6 @@ namespace UnityEngine
         public FieldType GetStatic<FieldType>(string fieldName)
         {
             return (FieldType)AndroidPhone.Call(className, fieldName, Array.Empty<object>(), typeof(FieldType));
-        }
-
-        public void Dispose()
-        {
         }
     }
 

@@ -28,7 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public static string SettingsFile;
         public static string PayReply = Unpaid;
 
         static readonly List<JavaCall> calls = new List<JavaCall>();
@@ -72,7 +71,7 @@ namespace UnityEngine
                 calls.Add(call);
                 if (!loaded)
                 {
-                    var file = SettingsFile ?? Path.Combine(Application.dataPath, "..", "stubs", "Phone", "phone.json");
+                    var file = Path.Combine(Application.dataPath, "..", "stubs", "Phone", "phone.json");
                     settings = JsonDocument.Parse(File.ReadAllText(file)).RootElement.Clone();
                     loaded = true;
                 }

@@ -19,15 +19,12 @@ namespace UnityEngine
         float position;
         float startTime;
 
-        /// <summary>Seconds played of the clip.</summary>
-        public float time
+        // seconds played of the clip
+        float Played()
         {
-            get
-            {
-                if (!playing || mClip == null) return position;
-                float t = position + Time.time - startTime;
-                return loop && mClip.length > 0f ? t % mClip.length : Mathf.Min(t, mClip.length);
-            }
+            if (!playing || mClip == null) return position;
+            float t = position + Time.time - startTime;
+            return loop && mClip.length > 0f ? t % mClip.length : Mathf.Min(t, mClip.length);
         }
 
         public bool isPlaying
@@ -48,7 +45,7 @@ namespace UnityEngine
         public void Pause()
         {
             if (!isPlaying) return;
-            position = time;
+            position = Played();
             playing = false;
             paused = true;
         }
