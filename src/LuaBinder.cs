@@ -27,15 +27,15 @@ public static class LuaBinder
 		ETModel_ActionHelperWrap.Register(L);
 		// ETModel_AudioControllerWrap.Register(L);
 		// ETModel_AudioManagerWrap.Register(L);
-		// ETModel_ChannelSortUtilWrap.Register(L);
+		ETModel_ChannelSortUtilWrap.Register(L);
 		// ETModel_CommonManagerWrap.Register(L);
 		ETModel_JYJsonMessageWrap.Register(L);
 		// ETModel_LoopScrollSendIndexSourceWrap.Register(L);
 		// ETModel_LoopVerticalScrollRectWrap.Register(L);
 		ETModel_NetworkComponentWrap.Register(L);
 		ETModel_NetOuterComponentWrap.Register(L);
-		// ETModel_TalkingDataManagerWrap.Register(L);
-		// ETModel_ToastMgrWrap.Register(L);
+		ETModel_TalkingDataManagerWrap.Register(L);
+		ETModel_ToastMgrWrap.Register(L);
 		ETModel_TopBuzzDataManagerWrap.Register(L);
 		ETModel_UIViewManagerWrap.Register(L);
 		ETModel_VersionManagerWrap.Register(L);

@@ -69,7 +69,7 @@ namespace ETModel
                     Log.Exp("DownloadBundle exp:", e);
                     
                     Game.EventSystem.Run("DownloadBundleFlowExp");
-                    Game.EventSystem.Run("ShowConfirmViewExp", "DownloadBundleFlowExp", e);
+                    Game.EventSystem.Run("ShowConfirmView2", "DownloadBundleFlowExp", e.ToString());
                     return false;
                 }
             }
@@ -138,7 +138,7 @@ namespace ETModel
 				    Log.Exp("DownloadResBundle exp:", e);
 				    
                     Game.EventSystem.Run("DownloadResBundleExp");
-				    Game.EventSystem.Run("ShowConfirmViewExp", "DownloadResBundleExp", e);
+				    Game.EventSystem.Run("ShowConfirmView2", "DownloadResBundleExp", e.ToString());
 				    return false;
 			    }
 		    }

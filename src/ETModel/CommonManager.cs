@@ -187,7 +187,7 @@ namespace ETModel
 			}
 
 			info.Response = response;
-			info.StatusCode = errCode;
+			info.ErrCode = errCode;
 
 			Game.EventSystem.Run("HttpDownloadResult", info, errCode);
 		}

@@ -23,7 +23,8 @@ namespace ETModel
             });
             switch (eventId)
             {
-
+                case "DownloadBundleFlowExp":
+                case "DownloadResBundleExp":
                 case "DownloadResAndInitExp":
                     {
                         DialogMgr.ShowConfirmViewTwoBtn(string.Format("未知错误({0})，是否重试？", 210008), () =>

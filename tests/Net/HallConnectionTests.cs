@@ -165,7 +165,7 @@ namespace Hall.Tests.Net
 			Assert.True(EngineLoop.RunUntil(() => NetMsgQueue.Count == 3));
 			List<JYJsonMessage> queued = NetMsgQueue.MsgQueue.ToList();
 			Assert.Equal(2, queued.Count(m => m.messageType == "hall"));
-			Assert.Equal("{\"echo\":\"{\\\"b\\\":2}\"}", queued.Single(m => m.messageType == "game").jsonMsg);
+			Assert.Equal("{\"b\":2}", (string)JObject.Parse(queued.Single(m => m.messageType == "game").jsonMsg)["echo"]);
 		}
 
 		[Fact]

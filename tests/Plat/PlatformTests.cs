@@ -3,13 +3,21 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Collections.Generic;
 using ETModel;
 using StubServer;
+using TalkingDataSDK;
 using UnityEngine;
 using Xunit;
 
 namespace Hall.Tests.Plat
 {
+	public class PlatSavedGame
+	{
+		public string Name;
+		public int Level;
+	}
+
 	/// <summary>The phone bridge and the public IP lookup, against the stand-in phone and server.</summary>
 	[Collection("Game")]
 	public class PlatformTests : IDisposable
@@ -45,6 +53,10 @@ namespace Hall.Tests.Plat
 		[Fact]
 		public void DeviceFactsComeFromThePhone()
 		{
+			Assert.Equal(1000, (int)ChannelSortUtil.ChannelId);
+			Assert.Equal(EM_Channel.solravan, ChannelSortUtil.Channel);
+			Assert.Equal("solravan", ChannelSortUtil.ChannelName);
+			Assert.Equal(EM_LoginChannel.WeChat, ChannelSortUtil.GetLoginChannel());
 			Assert.Equal("LinuxBrand LinuxModel", UserInfo.DeviceBrandModel);
 			Assert.Equal(1, HelperPlatform.GetVersionCode());
 			Assert.Equal(1, HelperPlatform.GetVersionCode());
@@ -60,6 +72,74 @@ namespace Hall.Tests.Plat
 			Assert.Equal("127.0.0.1", Utils.GetPublicIpInfoPCOnline(out string address, out string cityCode));
 			Assert.Equal("本机地址", address);
 			Assert.Equal("", cityCode);
+		}
+
+		[Fact]
+		public void PrefsListsAndXmlFilesRoundTrip()
+		{
+			string key = "plat.test." + Guid.NewGuid().ToString("N");
+			PlayerPrefsHelper.AddStringToPlayerPrefs(key, "a");
+			PlayerPrefsHelper.AddStringToPlayerPrefs(key, "b");
+			PlayerPrefsHelper.AddStringToPlayerPrefs(key, "a");
+			Assert.Equal(new[] { "a", "b" }, PlayerPrefsHelper.GetStringArrayFromPlayerPrefs(key));
+			PlayerPrefsHelper.RemoveStringFromPlayerPrefs(key, "a");
+			Assert.True(PlayerPrefsHelper.IsContainsValueFromPlayerPrefs(key, "b"));
+			Assert.False(PlayerPrefsHelper.IsContainsValueFromPlayerPrefs(key, "a"));
+
+			string path = Path.Combine(site, "xml", "save.xml");
+			HelperXml.Instance.Save(new PlatSavedGame { Name = "hall", Level = 3 }, path);
+			PlatSavedGame back = HelperXml.Instance.Open<PlatSavedGame>(path);
+			Assert.Equal("hall", back.Name);
+			Assert.Equal(3, back.Level);
+			Assert.Null(HelperXml.Instance.Deserialize<PlatSavedGame>("<broken"));
+			Assert.Null(HelperXml.Instance.Open<PlatSavedGame>(path + ".missing"));
+		}
+
+		[Fact]
+		public void AnalyticsCallsAreLoggedWithTheLaunchEventsFields()
+		{
+			TalkingDataLog.Clear();
+			TalkingDataManager.Instance.Start();
+			TalkingDataAdManager.Instance.Start();
+			TalkingDataManager.Instance.LaunchBuryingPoint();
+
+			string[] calls = TalkingDataLog.Calls.Select(c => c.ToString()).ToArray();
+			string appId = VersionManager.VersionSetter.Environment == EM_Environment.Online ? "ONLINE" : "TEST";
+			Assert.Equal("TalkingDataGA.BackgroundSessionEnabled[]", calls[0]);
+			Assert.Equal("TalkingDataGA.OnStart[\"YOUR_TALKINGDATA_GA_APP_ID_" + appId + "\",\"1000\"]", calls[1]);
+			Assert.Contains("TalkingDataAdTracking.Init[\"YOUR_TALKINGDATA_AD_APP_ID\",\"1000\",null]", calls);
+			TalkingDataLog.Call launch = TalkingDataLog.Calls.Last();
+			Assert.Equal("TalkingDataGA.OnEvent", launch.Api);
+			Assert.Equal("launch", launch.Args[0]);
+			var fields = (Dictionary<string, object>)launch.Args[1];
+			Assert.Equal("solravan", fields["channel"]);
+			Assert.Equal("LinuxBrand LinuxModel", fields["deviceModel"]);
+			Assert.Equal("False", fields["isEmulator"]);
+			Assert.Equal("Android", fields["platform"]);
+			Assert.Equal("2", fields["net"]);
+			Assert.Equal(UserInfo.UUID, fields["uuid"]);
+
+			// account setters are dropped until an account is set
+			TalkingDataLog.Clear();
+			TalkingDataManager.Instance.SetAccountName("n");
+			Assert.Empty(TalkingDataLog.Calls);
+		}
+
+		[Fact]
+		public void HttpHelperReportsBodiesStatusesAndErrors()
+		{
+			string reply = HelperHttp.Instance.HttpPostService("http://config.example/PlanManage/GamePlanApi/GetResult", "{\"mac\":\"m\",\"channel\":1,\"version\":2,\"system\":0}", out EM_HttpResult result);
+			Assert.Equal(EM_HttpResult.Success, result);
+			Assert.StartsWith("{\"code\":0", reply);
+
+			Assert.Equal("404", HelperHttp.Instance.HttpPostService("http://config.example/missing", "{}", out result));
+			Assert.Equal(EM_HttpResult.Exception, result);
+			Assert.Equal("", HelperHttp.Instance.HttpPostService("", "{}", out result));
+			Assert.Equal(EM_HttpResult.UrlIsNull, result);
+
+			// a GET sends its arguments in the query string
+			Assert.Contains("\"cip\":\"127.0.0.1\"", HelperHttp.Instance.HttpGetService("http://pv.sohu.com/cityjson", "ie=utf-8", out result));
+			Assert.Equal(EM_HttpResult.Success, result);
 		}
 	}
 }

@@ -61,9 +61,9 @@ namespace Hall.Tests.Res
 		}
 
 		[Fact]
-		public void VersionFileAndMd5Formats()
+		public void FileFormatsRoundTrip()
 		{
-			string path = Path.Combine(site, "Version.json");
+			string path = Path.Combine(site, "v", "Version.json");
 			HelperJson.SaveEncyptJson(new VersionInfo { AppVersion = 7, Version = "2.1", ResVersion = 4 }, path);
 			string text = File.ReadAllText(path);
 			Assert.DoesNotContain("2.1", text);
@@ -73,6 +73,11 @@ namespace Hall.Tests.Res
 			Assert.Equal("", UtilMD5.FileMD5(Path.Combine(site, "missing")));
 			File.WriteAllText(path, "abc");
 			Assert.Equal("900150983cd24fb0d6963f7d28e17f72", UtilMD5.FileMD5(path));
+
+			string zip = Path.Combine(site, "zip", "v.zip");
+			HelperCompress.Compress(zip, Path.GetDirectoryName(path));
+			Assert.True(HelperCompress.DeCompress(zip, Path.Combine(site, "out")));
+			Assert.Equal("abc", File.ReadAllText(Path.Combine(site, "out", "Version.json")));
 		}
 
 		[Fact]
