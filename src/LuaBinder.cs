@@ -30,8 +30,8 @@ public static class LuaBinder
 		ETModel_ChannelSortUtilWrap.Register(L);
 		// ETModel_CommonManagerWrap.Register(L);
 		ETModel_JYJsonMessageWrap.Register(L);
-		// ETModel_LoopScrollSendIndexSourceWrap.Register(L);
-		// ETModel_LoopVerticalScrollRectWrap.Register(L);
+		ETModel_LoopScrollSendIndexSourceWrap.Register(L);
+		ETModel_LoopVerticalScrollRectWrap.Register(L);
 		ETModel_NetworkComponentWrap.Register(L);
 		ETModel_NetOuterComponentWrap.Register(L);
 		ETModel_TalkingDataManagerWrap.Register(L);

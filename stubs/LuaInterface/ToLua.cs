@@ -84,15 +84,6 @@ namespace LuaInterface
 
         public static void PushValue<T>(IntPtr L, T o) where T : struct => PushObject(L, o);
 
-        public static void Push(IntPtr L, Delegate d) => PushObject(L, d);
-
-        public static void Push(IntPtr L, Enum e)
-        {
-            if (e == null) K(L).PushNil(); else K(L).PushInteger(Convert.ToInt64(e));
-        }
-
-        public static void Push(IntPtr L, EventObject ev) => PushObject(L, ev);
-
         public static void Push(IntPtr L, object o) => PushVarObject(L, o);
 
         /// <summary>Pushes any value by its run-time type.</summary>
@@ -104,7 +95,7 @@ namespace LuaInterface
                 case null: l.PushNil(); break;
                 case string s: l.PushString(s); break;
                 case bool b: l.PushBoolean(b); break;
-                case Enum e: Push(L, e); break;
+                case Enum e: l.PushInteger(Convert.ToInt64(e)); break;
                 case double d: LuaDLL.lua_pushnumber(L, d); break;
                 case float f: LuaDLL.lua_pushnumber(L, f); break;
                 case decimal m: l.PushNumber((double)m); break;
@@ -189,7 +180,7 @@ namespace LuaInterface
             KLua l = K(L);
             KType lt = l.Type(pos);
             if (lt == KType.Nil || lt == KType.None) return t.IsValueType ? throw ArgError(L, pos, t) : (object)null;
-            if (t.IsEnum && l.IsInteger(pos)) return Enum.ToObject(t, l.ToInteger(pos));
+            if (t.IsEnum && lt == KType.Number) return Enum.ToObject(t, (long)l.ToNumber(pos));
             object o = ToObject(L, pos);
             if (o != null && t.IsInstanceOfType(o)) return o;
             throw ArgError(L, pos, t);

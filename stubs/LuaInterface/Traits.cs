@@ -46,7 +46,7 @@ namespace LuaInterface
 
         public static bool CheckEnumType(Type t, IntPtr L, int pos)
         {
-            return LuaDLL.K(L).IsInteger(pos) || t.IsInstanceOfType(ToLua.ToObject(L, pos));
+            return LuaDLL.K(L).Type(pos) == KType.Number || t.IsInstanceOfType(ToLua.ToObject(L, pos));
         }
     }
 

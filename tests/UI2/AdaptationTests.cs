@@ -88,7 +88,7 @@ namespace Hall.Tests.UI2
 
 			Assert.Equal(1f, scaler.matchWidthOrHeight);
 			Assert.NotEqual(new Vector2(1624, 750), UIAutoCanvasScaler.ReferenceResolution);
-			EngineLoop.Run(1.1f);
+			EngineLoop.RunFrames(66);
 			Assert.Equal(1624f, UIAutoCanvasScaler.ReferenceResolution.x, 2);
 			Assert.Equal(750f, UIAutoCanvasScaler.ReferenceResolution.y, 2);
 		}

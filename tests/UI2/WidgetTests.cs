@@ -52,22 +52,22 @@ namespace Hall.Tests.UI2
 		{
 			var effect = new GameObject("coins").AddComponent<Text>().gameObject.AddComponent<UGUITextChangeEffect>();
 			effect.SetChangeText(0, 1000);
-			EngineLoop.Run(0.7f);
+			EngineLoop.RunFrames(42);
 			long shown = long.Parse(effect.NumText.text);
 			Assert.InRange(shown, 1, 999);
-			EngineLoop.Run(0.8f);
+			EngineLoop.RunFrames(48);
 			Assert.Equal("1000", effect.NumText.text);
 
 			effect.SetChangeText(1000, 2000);
-			EngineLoop.Run(0.6f);
+			EngineLoop.RunFrames(36);
 			effect.gameObject.SetActive(false);
 			string frozen = effect.NumText.text;
-			EngineLoop.Run(1.5f);
+			EngineLoop.RunFrames(90);
 			Assert.Equal(frozen, effect.NumText.text);
 
 			effect.gameObject.SetActive(true);
 			effect.SetChangeText(5, 7);
-			EngineLoop.Run(1.5f);
+			EngineLoop.RunFrames(90);
 			Assert.Equal("7", effect.NumText.text);
 		}
 
@@ -90,9 +90,9 @@ namespace Hall.Tests.UI2
 				effect.PlayEffect(() => done++, items);
 				Assert.Equal(3, items.Count);
 				Assert.All(items, t => Assert.Equal(Vector3.zero, t.localScale));
-				EngineLoop.Run(0.3f);
+				EngineLoop.RunFrames(18);
 				Assert.Equal(new[] { 1f, 0f, 0f }, items.ConvertAll(t => t.localScale.x));
-				EngineLoop.Run(0.5f);
+				EngineLoop.RunFrames(30);
 				Assert.All(items, t => Assert.Equal(Vector3.one, t.localScale));
 				Assert.Equal(round, done);
 			}
@@ -164,6 +164,26 @@ namespace Hall.Tests.UI2
 			EngineLoop.RunFrames(1);
 			holder.RunEventCallback("OnClicked", 8);
 			Assert.Equal(new object[] { 7 }, got);
+		}
+
+		[Fact]
+		public void GameObjectUtilSearchesTheTreeAndChecksResidentIdNumbers()
+		{
+			var root = new GameObject("root").transform;
+			var deep = new GameObject("deep").transform;
+			deep.SetParent(new GameObject("mid").transform);
+			deep.parent.SetParent(root);
+			Assert.Same(deep, root.Search("deep"));
+			Assert.Null(root.Search(""));
+
+			Assert.True(GameObjectUtil.CheckIDCard("11010519491231002x"));
+			Assert.False(GameObjectUtil.CheckIDCard("110105194912310021"));
+			Assert.False(GameObjectUtil.CheckIDCard("99010519491231002X"));
+			Assert.False(GameObjectUtil.CheckIDCard("11010519491331002X"));
+			Assert.False(GameObjectUtil.CheckIDCard("990105491231002"));
+			Assert.True(GameObjectUtil.CheckRealName("张三"));
+			Assert.False(GameObjectUtil.CheckRealName("张"));
+			Assert.False(GameObjectUtil.CheckRealName("张a"));
 		}
 	}
 }

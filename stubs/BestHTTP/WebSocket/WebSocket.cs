@@ -54,7 +54,8 @@ namespace BestHTTP.WebSocket
             Task connect = this.client.ConnectAsync(this.Uri, CancellationToken.None);
             this.state = States.Connecting;
             HTTPManager.Quitting += this.Abort;
-            this.Run(connect);
+            // The receive loop runs on the thread pool, away from any synchronization context.
+            Task.Run(() => this.Run(connect));
         }
 
         public void Send(string message)
@@ -100,7 +101,7 @@ namespace BestHTTP.WebSocket
             }
         }
 
-        private async void Run(Task connect)
+        private async Task Run(Task connect)
         {
             try
             {

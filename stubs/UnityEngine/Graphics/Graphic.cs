@@ -133,7 +133,7 @@ namespace UnityEngine.UI
         protected override void OnDisable()
         {
             s_Dirty.Remove(this);
-            canvasRenderer.Clear();
+            if (m_CanvasRenderer != null) m_CanvasRenderer.Clear();
             base.OnDisable();
         }
 
