@@ -68,6 +68,7 @@ namespace ETModel
 		{
 			Session session = ComponentFactory.Create<Session, AChannel>(channel);
 			session.Parent = this;
+			session.AddComponent<SessionCallbackComponent>();
 			this.sessions.Add(session.Id, session);
 			return session;
 		}
@@ -126,7 +127,6 @@ namespace ETModel
 			channel.RegisterWebSocketError(onError);
 			channel.RegisterWebSocketConnect(onConnect);
 			Session session = this.CreateSession(channel);
-			session.AddComponent<SessionCallbackComponent>();
 			channel.Connect(url);
 			return session;
 		}

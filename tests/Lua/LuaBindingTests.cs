@@ -16,6 +16,7 @@ namespace Hall.Tests.Lua
 		public LuaBindingTests()
 		{
 			LuaBinder.Bind(lua);
+			DelegateFactory.Init();
 		}
 
 		public void Dispose() => lua.Dispose();
@@ -57,6 +58,10 @@ namespace Hall.Tests.Lua
 			UGUIEventListener listener = new GameObject("l").AddComponent<UGUIEventListener>();
 			lua.DoString("function Hook(l, on) local f = function(x) presses = (presses or 0) + 1 end l.OnLongPress = l.OnLongPress + f if not on then l.OnLongPress = l.OnLongPress - f end end");
 			lua.GetFunction("Hook").Call(listener, false);
+			lua.DoString("function Click(l) pad = {} l.onClick = Brivolio.UGUIEventListener.PointerDelegate(function(self, who) self.who = who end, pad) end");
+			lua.GetFunction("Click").Call(listener);
+			listener.onClick(listener);
+			Assert.Same(listener, Run("return pad.who"));
 			Assert.Null(typeof(UGUIEventListener).GetField("OnLongPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(listener));
 		}
 

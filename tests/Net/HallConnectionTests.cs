@@ -143,7 +143,7 @@ namespace Hall.Tests.Net
 		public void SendsLobbyAndGameMessages()
 		{
 			OpenHall();
-			Session game = ETManager.NetworkCmp.CreateGameSocket(Url("/game"), (ch, code, sub) => errors.Add((code, sub)), ch => connects++);
+			ETManager.NetworkCmp.CreateGameSocket(Url("/game"), (ch, code, sub) => errors.Add((code, sub)), ch => connects++);
 			Assert.True(EngineLoop.RunUntil(() => connects == 2));
 			NetMsgDispatcher.Active = false;
 
@@ -171,7 +171,7 @@ namespace Hall.Tests.Net
 		[Fact]
 		public void GameOutAndLoginOutCloseTheirSessions()
 		{
-			Session hall = OpenHall();
+			OpenHall();
 			Session game = ETManager.NetworkCmp.CreateGameSocket(Url("/game"), (ch, code, sub) => errors.Add((code, sub)), ch => connects++);
 			Assert.True(EngineLoop.RunUntil(() => connects == 2));
 			Session disposed = null;

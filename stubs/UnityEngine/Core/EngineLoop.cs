@@ -139,13 +139,15 @@ namespace UnityEngine
         // time, input, platform, reachability, scene name and quit (for tests).
         public static void Reset()
         {
+            // objects given to DontDestroyOnLoad live on, as across a scene load: static singletons keep them
             foreach (GameObject go in GameObject.all.ToArray())
             {
+                if (go.transform.root.gameObject.dontDestroy) continue;
                 go.destroyed = true;
                 foreach (Component c in go.components) c.destroyed = true;
             }
-            GameObject.all.Clear();
-            behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
+            GameObject.all.RemoveAll(go => go.destroyed);
+            behaviours.RemoveAll(mb => mb.destroyed); coroutines.Clear(); invokes.Clear(); destroys.Clear();
             while (posted.TryDequeue(out _)) { }
             Resources.ClearCache();
             Time.ResetTime();

@@ -144,8 +144,15 @@ namespace UnityEngine.UI
             foreach (var g in dirty)
             {
                 if (g == null || !g.IsActive()) continue;
-                if (g.m_VertsDirty) { g.m_VertsDirty = false; g.UpdateGeometry(); }
-                if (g.m_MaterialDirty) { g.m_MaterialDirty = false; g.UpdateMaterial(); }
+                try
+                {
+                    if (g.m_VertsDirty) { g.m_VertsDirty = false; g.UpdateGeometry(); }
+                    if (g.m_MaterialDirty) { g.m_MaterialDirty = false; g.UpdateMaterial(); }
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e, g);
+                }
             }
         }
 
