@@ -310,15 +310,15 @@ namespace ETModel
         /// Only errors, asserts and exceptions are forwarded; warnings and plain logs are dropped.
         /// The stack trace is attached only for exceptions.
         /// </summary>
-        private void LogCallback(string condition, string stackTrace, LogType type)
+        private void LogCallback(string condition, string stackTrace, UnityEngine.LogType type)
         {
             switch (type)
             {
-                case LogType.Error:
-                case LogType.Assert:
+                case UnityEngine.LogType.Error:
+                case UnityEngine.LogType.Assert:
                     Log.UnityError("UNITY::" + type + " " + condition);
                     break;
-                case LogType.Exception:
+                case UnityEngine.LogType.Exception:
                     Log.UnityError("UNITY::" + type + " " + condition + "," + Environment.NewLine + stackTrace);
                     break;
             }

@@ -12,6 +12,10 @@ namespace Hall.Tests.Core
 		protected override void OnCreate() { Interlocked.Increment(ref Created); }
 	}
 
+	public class CoreEldetoSingleton : Eldeto.Singleton<CoreEldetoSingleton>
+	{
+	}
+
 	[Collection("Game")]
 	public class MainThreadQueueTests
 	{
@@ -22,6 +26,8 @@ namespace Hall.Tests.Core
 			Parallel.For(0, seen.Length, i => seen[i] = CoreSharedSingleton.Instance);
 			Assert.Equal(1, CoreSharedSingleton.Created);
 			Assert.All(seen, s => Assert.Same(Eldeto.Singleton<CoreSharedSingleton>.Instance, s));
+			// a class made on Eldeto.Singleton is reached through Sunyou.Singleton too (UIPlaySound and AudioManager)
+			Assert.Same(CoreEldetoSingleton.Instance, Sunyou.Singleton<CoreEldetoSingleton>.Instance);
 		}
 
 		[Fact]
