@@ -42,22 +42,5 @@ namespace BestHTTP.WebSocket
         /// </summary>
         Closed
     }
-
-    /// <summary>
-    /// Each WebSocket callback receives the socket that raised it, so one handler can serve several
-    /// sockets.
-    /// </summary>
-    public delegate void OnWebSocketOpenDelegate(WebSocket webSocket);
-    public delegate void OnWebSocketMessageDelegate(WebSocket webSocket, string message);
-    public delegate void OnWebSocketBinaryDelegate(WebSocket webSocket, byte[] data);
-    /// <summary>
-    /// code is an unsigned 16-bit close status, ranging from 0 to 65535.
-    /// </summary>
-    public delegate void OnWebSocketClosedDelegate(WebSocket webSocket, UInt16 code, string message);
-    public delegate void OnWebSocketErrorDelegate(WebSocket webSocket, string reason);
-    /// <summary>
-    /// Receives the frame reader rather than decoded data, so the handler reads the frame itself.
-    /// </summary>
-    public delegate void OnWebSocketIncompleteFrameDelegate(WebSocket webSocket, WebSocketFrameReader frame);
-
+    // The socket delegates are declared once, in OnWebSocketBinaryDelegate.cs.
 }
