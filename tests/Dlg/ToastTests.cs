@@ -14,12 +14,12 @@ namespace Hall.Tests.Dlg
 		public void TwoToastsStackTheOlderUpAndEachGoesAfterItsTime()
 		{
 			Transform panels = DlgScene.Start();
-			ToastMgr.Show("first", 0.2f, 0.5f);
+			ToastMgr.Show("first", 0.2f, 1f);
 			EngineLoop.RunFrames(2);
 			Toast first = panels.GetComponentsInChildren<Toast>().Single();
 			Assert.Equal("first", first.m_Text.text);
 
-			ToastMgr.Show("second", 0.2f, 1.5f);
+			ToastMgr.Show("second");
 			EngineLoop.RunFrames(30);
 			Toast second = panels.GetComponentsInChildren<Toast>().Single(t => t != first);
 			Assert.Equal("second", second.m_Text.text);
