@@ -152,6 +152,7 @@ namespace Hall.Tests.UI1
 			system.SetSelectedGameObject(selected);
 			EngineLoop.RunFrames(2);
 			Assert.Equal(new[] { selected, selected }, seen);
+			UnityEngine.Object.DestroyImmediate(listener.gameObject);
 		}
 	}
 }
