@@ -152,7 +152,7 @@ namespace ETModel
                             DialogMgr.HideConfirmPanel();
                             DownloadResAndInit();
                         }
-                    }, HelperPlatform.ApplicationQuit, btnSecondString: btnConnectStr);
+                    }, HelperPlatform.ApplicationQuit, rightBtnDes: btnConnectStr, okAutoClose: false);
                     // Returning skips the location and config steps below; the retry path goes
                     // straight to DownloadResAndInit.
                     return;
@@ -250,7 +250,7 @@ namespace ETModel
             catch (Exception e)
             {
                 Log.Exp("DownloadResAndInit exp:", e);
-                ETModel.Game.EventSystem.Run("ShowConfirmView", "DownloadResAndInitExp");
+                ETModel.Game.EventSystem.Run("ShowConfirmView2", "DownloadResAndInitExp", e.ToString());
                 return;
             }
 
