@@ -13,7 +13,7 @@ public static class LuaBinder
 		FlexibleUIWrap.Register(L);
 		FlexibleUIButtonWrap.Register(L);
 		LrhTextOutLineWrap.Register(L);
-		// ResourcePoolsWrap.Register(L);
+		ResourcePoolsWrap.Register(L);
 		VersionSettingWrap.Register(L);
 		L.BeginModule("FlexibleUIButton");
 		FlexibleUIButton_ButtonTypeWrap.Register(L);
@@ -25,10 +25,10 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("ETModel");
 		ETModel_ActionHelperWrap.Register(L);
-		// ETModel_AudioControllerWrap.Register(L);
-		// ETModel_AudioManagerWrap.Register(L);
+		ETModel_AudioControllerWrap.Register(L);
+		ETModel_AudioManagerWrap.Register(L);
 		ETModel_ChannelSortUtilWrap.Register(L);
-		// ETModel_CommonManagerWrap.Register(L);
+		ETModel_CommonManagerWrap.Register(L);
 		ETModel_JYJsonMessageWrap.Register(L);
 		ETModel_LoopScrollSendIndexSourceWrap.Register(L);
 		ETModel_LoopVerticalScrollRectWrap.Register(L);

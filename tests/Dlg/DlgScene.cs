@@ -19,7 +19,12 @@ namespace Hall.Tests.Dlg
 			Game.Scene.AddComponent<UIComponent>();
 			HelperConfig.ClearConfig();
 			ToastMgr.Clear();
+			return Canvas();
+		}
 
+		/// <summary>Canvas/UGUIPanels/Panels, stretched over the screen, as the first scene holds it.</summary>
+		public static Transform Canvas()
+		{
 			var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
 			((RectTransform)canvas.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
 			Transform parent = canvas.transform;

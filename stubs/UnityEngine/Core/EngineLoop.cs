@@ -132,11 +132,17 @@ namespace UnityEngine
             Broadcast("OnApplicationQuit", null);
             HasQuit = true;
             foreach (GameObject go in new List<GameObject>(GameObject.SceneObjects()))
-                if (go.transform.parent == null) DestroyGameObject(go);
+                if (go.transform.parent == null)
+                {
+                    if (go.dontDestroy) quitTaken.Add(go);
+                    DestroyGameObject(go);
+                }
         }
+        static readonly List<GameObject> quitTaken = new List<GameObject>();
 
         // Forgets every object, coroutine and invoke, the loaded assets and PlayerPrefs cache, and resets
-        // time, input, platform, reachability, scene name and quit (for tests).
+        // time, input, platform, reachability, scene name and quit (for tests); what DontDestroyOnLoad
+        // kept lives on, even through a quit.
         public static void Reset()
         {
             // objects given to DontDestroyOnLoad live on, as across a scene load: static singletons keep them
@@ -148,6 +154,8 @@ namespace UnityEngine
             }
             GameObject.all.RemoveAll(go => go.destroyed);
             behaviours.RemoveAll(mb => mb.destroyed); coroutines.Clear(); invokes.Clear(); destroys.Clear();
+            // a quit took them down too, but the statics that keep them outlive it here: they come back
+            foreach (GameObject go in quitTaken) Revive(go);
             while (posted.TryDequeue(out _)) { }
             Resources.ClearCache();
             Time.ResetTime();
@@ -158,6 +166,19 @@ namespace UnityEngine
             FrameTime = 1f / 60f;
             QuitRequested = HasQuit = false;
             mainThread = null;
+            foreach (GameObject go in quitTaken) ActivateTree(go);
+            quitTaken.Clear();
+        }
+        static void Revive(GameObject go)
+        {
+            go.destroyed = false;
+            GameObject.all.Add(go);
+            foreach (Component c in go.components)
+            {
+                c.destroyed = false;
+                if (c is MonoBehaviour mb) behaviours.Add(mb);
+            }
+            foreach (Transform child in go.transform.children) Revive(child.gameObject);
         }
 
         // ---- life cycle ----

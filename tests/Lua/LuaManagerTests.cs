@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using ETModel;
+using UnityEngine;
+using Xunit;
+
+namespace Hall.Tests.Lua
+{
+	[Event("ShowConfirmView2")]
+	public class LuaLoadFailureProbe : AEvent<string, string>
+	{
+		public static string Last;
+		public override void Run(string eventId, string errStr) { Last = eventId + ":" + errStr; }
+	}
+
+	/// <summary>LuaManager starting the hall's Lua from the code bundle, as Init.LoadLua creates it.</summary>
+	[Collection("Game")]
+	public class LuaManagerTests : IDisposable
+	{
+		private readonly string bundle = Path.Combine(PathHelper.AppResPersistentPath, LuaManager.CodeBundle);
+
+		public LuaManagerTests()
+		{
+			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
+			Game.EventSystem.Add(DLLType.Hotfix, typeof(LuaManagerTests).Assembly);
+			Game.Scene.AddComponent<ResourcesComponent>();
+			LuaLoadFailureProbe.Last = null;
+			Directory.CreateDirectory(PathHelper.AppResPersistentPath);
+			File.Delete(bundle);
+		}
+
+		public void Dispose()
+		{
+			Game.Close();
+			File.Delete(bundle);
+		}
+
+		private LuaManager Start(string main, string util)
+		{
+			using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
+			{
+				foreach (var (name, text) in new[] { ("Main.lua", main), ("util.lua", util) })
+				{
+					using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open())) w.Write(text);
+				}
+			}
+			return new GameObject("LuaManager").AddComponent<LuaManager>();
+		}
+
+		[Fact]
+		public void RunsMainScriptOfCodeBundleAndForwardsFrames()
+		{
+			LuaManager manager = Start("require 'hall.util' function Main() started = Util.Twice(21) end function Update(dt) frames = (frames or 0) + 1 end",
+				"Util = { Twice = function(n) return n * 2 end }");
+			EngineLoop.RunFrames(3);
+			Assert.Equal(42L, manager.Lua.DoString("return started")[0]);
+			Assert.Equal(3L, manager.Lua.DoString("return frames")[0]);
+			Assert.Null(LuaLoadFailureProbe.Last);
+			UnityEngine.Object.DestroyImmediate(manager.gameObject);
+		}
+
+		[Fact]
+		public void ScriptErrorShowsTheLoadFailure()
+		{
+			LuaManager manager = Start("function Main() require 'missing' end", "");
+			Assert.StartsWith("LoadHotfixLuaExp:", LuaLoadFailureProbe.Last);
+			Assert.Contains("missing", LuaLoadFailureProbe.Last);
+			UnityEngine.Object.DestroyImmediate(manager.gameObject);
+		}
+	}
+}
