@@ -1,5 +1,5 @@
 // The start: what the engine does when it loads the first scene, and no more.
-// usage: Player [seconds] [--platform Android|IPhonePlayer|...] [--persistent DIR] [--data SRC_DIR]
+// usage: Player [seconds] [--platform Android|IPhonePlayer|...] [--persistent DIR] [--data SRC_DIR] [--offline]
 using System;
 using System.IO;
 using UnityEngine;
@@ -17,6 +17,7 @@ static class Program
                 case "--platform": Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[++i], true); break;
                 case "--persistent": Application.persistentDataPath = Path.GetFullPath(args[++i]); break;
                 case "--data": Application.dataPath = Path.GetFullPath(args[++i]); break;
+                case "--offline": Application.internetReachability = NetworkReachability.NotReachable; break;
                 default: seconds = float.Parse(args[i], System.Globalization.CultureInfo.InvariantCulture); break;
             }
         }
@@ -43,6 +44,7 @@ static class Program
         SceneManager.RaiseSceneLoaded(SceneManager.GetActiveScene().name);
 
         EngineLoop.Run(seconds);
+        Application.Quit();   // the time is up: the player closes as a user closing it would
         return 0;
     }
 }
