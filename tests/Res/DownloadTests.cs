@@ -45,15 +45,10 @@ namespace Hall.Tests.Res
 			File.Delete(Path.Combine(persistent, "Version.json"));
 
 			SynchronizationContext.SetSynchronizationContext(OneThreadSynchronizationContext.Instance);
-			Assert.NotNull(Game.Scene);
-			Game.Close();
+			ResTests.Reset();
 			Game.EventSystem.Add(DLLType.Model, typeof(ResourcesComponent).Assembly);
 			Game.EventSystem.Add(DLLType.Hotfix, typeof(DownloadTests).Assembly);
 			Game.Scene.AddComponent<ResourcesComponent>();
-			VersionManager.Instance.RemoteVersionInfo = null;
-			VersionManager.Instance.LocalVersionInfo = null;
-			ResourcesComponent.AssetBundleManifestObjectList.Clear();
-			ResourcesComponent.GameAssetBundleManifestObjectList.Clear();
 			ResDownloadResultProbe.Last = null;
 		}
 
@@ -61,6 +56,7 @@ namespace Hall.Tests.Res
 		{
 			server.Dispose();
 			Directory.Delete(site, true);
+			ResTests.Reset();
 		}
 
 		private void Write(string path, string text)

@@ -18,16 +18,25 @@ namespace Hall.Tests.Res
 
 		public ResTests()
 		{
-			Assert.NotNull(Game.Scene);
-			Game.Close();
+			Reset();
 			Game.EventSystem.Add(DLLType.Model, typeof(ResourcesComponent).Assembly);
-			ResourcesComponent.AssetBundleManifestObjectList.Clear();
-			ResourcesComponent.GameAssetBundleManifestObjectList.Clear();
 		}
 
 		public void Dispose()
 		{
 			if (Directory.Exists(site)) Directory.Delete(site, true);
+			Reset();
+		}
+
+		/// <summary>A fresh scene and no version or manifest state left for the next test.</summary>
+		internal static void Reset()
+		{
+			Assert.NotNull(Game.Scene);
+			Game.Close();
+			VersionManager.Instance.RemoteVersionInfo = null;
+			VersionManager.Instance.LocalVersionInfo = null;
+			ResourcesComponent.AssetBundleManifestObjectList.Clear();
+			ResourcesComponent.GameAssetBundleManifestObjectList.Clear();
 		}
 
 		/// <summary>Packs site/name as the server does and puts it where the downloader stores it.</summary>
