@@ -23,6 +23,9 @@ namespace Hall.Tests.Lua
 
 		public LuaManagerTests()
 		{
+			// a fresh scene and event system whatever an earlier test left
+			Game.Scene.Dispose();
+			Game.Close();
 			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
 			Game.EventSystem.Add(DLLType.Hotfix, typeof(LuaManagerTests).Assembly);
 			Game.Scene.AddComponent<ResourcesComponent>();
