@@ -37,10 +37,7 @@ static class Program
             parent = rt;
         }
 
-        // by name, so the start builds while Init.cs is still out of the build
-        Type init = Type.GetType("ETModel.Init, Assembly-CSharp");
-        if (init == null) { Console.Error.WriteLine("ETModel.Init is not in Assembly-CSharp"); return 1; }
-        new GameObject("Init").AddComponent(init);
+        new GameObject("Init").AddComponent<ETModel.Init>();
         SceneManager.RaiseSceneLoaded(SceneManager.GetActiveScene().name);
 
         EngineLoop.Run(seconds);
