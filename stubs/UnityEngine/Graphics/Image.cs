@@ -12,9 +12,7 @@ namespace UnityEngine.UI
         [SerializeField] private bool m_PreserveAspect;
         [SerializeField] private FillMethod m_FillMethod = FillMethod.Radial360;
         [SerializeField] [Range(0, 1)] private float m_FillAmount = 1.0f;
-        [SerializeField] private bool m_FillClockwise = true;
         [SerializeField] private int m_FillOrigin;
-        [SerializeField] private bool m_FillCenter = true;
         private Sprite m_OverrideSprite;
 
         public Sprite sprite
@@ -35,40 +33,10 @@ namespace UnityEngine.UI
             set { if (m_Type == value) return; m_Type = value; SetVerticesDirty(); }
         }
 
-        public bool preserveAspect
-        {
-            get { return m_PreserveAspect; }
-            set { if (m_PreserveAspect == value) return; m_PreserveAspect = value; SetVerticesDirty(); }
-        }
-
-        public bool fillCenter
-        {
-            get { return m_FillCenter; }
-            set { if (m_FillCenter == value) return; m_FillCenter = value; SetVerticesDirty(); }
-        }
-
-        public FillMethod fillMethod
-        {
-            get { return m_FillMethod; }
-            set { if (m_FillMethod == value) return; m_FillMethod = value; SetVerticesDirty(); }
-        }
-
         public float fillAmount
         {
             get { return m_FillAmount; }
             set { value = Mathf.Clamp01(value); if (m_FillAmount == value) return; m_FillAmount = value; SetVerticesDirty(); }
-        }
-
-        public bool fillClockwise
-        {
-            get { return m_FillClockwise; }
-            set { if (m_FillClockwise == value) return; m_FillClockwise = value; SetVerticesDirty(); }
-        }
-
-        public int fillOrigin
-        {
-            get { return m_FillOrigin; }
-            set { if (m_FillOrigin == value) return; m_FillOrigin = value; SetVerticesDirty(); }
         }
 
         public override Texture mainTexture => overrideSprite != null ? overrideSprite.texture : null;
