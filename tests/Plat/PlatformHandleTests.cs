@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using System.Threading;
 using ETModel;
 using Newtonsoft.Json.Linq;
@@ -19,8 +17,7 @@ namespace Hall.Tests.Plat
 	public class PlatformHandleTests : IDisposable
 	{
 		private readonly string site = Path.Combine(Path.GetTempPath(), "hall-plat-site-" + Guid.NewGuid().ToString("N"));
-		private readonly Server server;
-		private readonly IWebProxy httpClientProxy = HttpClient.DefaultProxy, webRequestProxy = WebRequest.DefaultWebProxy;
+		private readonly ProxiedServer proxied;
 		private readonly List<string> replies = new List<string>();
 
 		public PlatformHandleTests()
@@ -30,8 +27,7 @@ namespace Hall.Tests.Plat
 			Application.platform = RuntimePlatform.Android;
 			Directory.CreateDirectory(site);
 			File.WriteAllText(Path.Combine(site, "page.html"), "<html><body>hall</body></html>");
-			server = Server.Start(0, site);
-			HttpClient.DefaultProxy = WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+			proxied = new ProxiedServer(site);
 			PlatformHandle.NeedReqSettingConfig = false;
 			PlatformHandle.HotFixPlatformHandler = (name, payload) => replies.Add(name + "|" + payload);
 		}
@@ -42,9 +38,7 @@ namespace Hall.Tests.Plat
 			PlatformHandle.HotFixPlatformHandler = null;
 			PlatformHandle.NeedReqSettingConfig = true;
 			UserInfo.HotFixGetSettingConfig = null;
-			HttpClient.DefaultProxy = httpClientProxy;
-			WebRequest.DefaultWebProxy = webRequestProxy;
-			server.Dispose();
+			proxied.Dispose();
 			Directory.Delete(site, true);
 			EngineLoop.Reset();
 		}
@@ -146,14 +140,14 @@ namespace Hall.Tests.Plat
 		{
 			var results = new List<string>();
 			var messages = new List<string>();
-			string page = "http://127.0.0.1:" + server.Port + "/page.html";
+			string page = "http://127.0.0.1:" + proxied.Server.Port + "/page.html";
 			HelperWebView.Show(page, null, (ok, status, text) => results.Add(ok + "|" + status + "|" + text), m => messages.Add(m.RawMessage));
 			Assert.True(EngineLoop.RunUntil(() => results.Count == 1));
 			Assert.Equal("True|200|" + page, results[0]);
 			Assert.True(HelperWebView.IsShow);
 
 			// a missing page still arrives as loaded, with its status; a dead host as an error
-			HelperWebView.Show("http://127.0.0.1:" + server.Port + "/none.html", null, (ok, status, text) => results.Add(ok + "|" + status));
+			HelperWebView.Show("http://127.0.0.1:" + proxied.Server.Port + "/none.html", null, (ok, status, text) => results.Add(ok + "|" + status));
 			Assert.True(EngineLoop.RunUntil(() => results.Count == 2));
 			Assert.Equal("True|404", results[1]);
 			HelperWebView.Show("uniwebview://close?x=1", null, null, m => messages.Add(m.RawMessage));

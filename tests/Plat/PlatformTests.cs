@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using System.Collections.Generic;
 using ETModel;
 using StubServer;
@@ -23,8 +21,7 @@ namespace Hall.Tests.Plat
 	public class PlatformTests : IDisposable
 	{
 		private readonly string site = Path.Combine(Path.GetTempPath(), "hall-plat-site-" + Guid.NewGuid().ToString("N"));
-		private readonly Server server;
-		private readonly IWebProxy httpClientProxy = HttpClient.DefaultProxy, webRequestProxy = WebRequest.DefaultWebProxy;
+		private readonly ProxiedServer proxied;
 
 		public PlatformTests()
 		{
@@ -32,15 +29,12 @@ namespace Hall.Tests.Plat
 			AndroidPhone.Reset();
 			Application.platform = RuntimePlatform.Android;
 			Directory.CreateDirectory(site);
-			server = Server.Start(0, site);
-			HttpClient.DefaultProxy = WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+			proxied = new ProxiedServer(site);
 		}
 
 		public void Dispose()
 		{
-			HttpClient.DefaultProxy = httpClientProxy;
-			WebRequest.DefaultWebProxy = webRequestProxy;
-			server.Dispose();
+			proxied.Dispose();
 			Directory.Delete(site, true);
 			EngineLoop.Reset();
 		}

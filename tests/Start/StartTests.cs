@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using System.Threading;
 using ETModel;
 using StubServer;
@@ -15,23 +13,19 @@ namespace Hall.Tests.Start
 	[Collection("Game")]
 	public class StartTests : IDisposable
 	{
-		private readonly IWebProxy httpClientProxy = HttpClient.DefaultProxy, webRequestProxy = WebRequest.DefaultWebProxy;
-		private readonly Server server = Server.Start(0, Server.SiteFolder);
+		private readonly ProxiedServer proxied = new ProxiedServer(Server.SiteFolder);
 		// the downloader keeps the first persistent path of the process
 		private readonly string persistent = PathHelper.AppResPersistentPath;
 
 		public StartTests()
 		{
-			HttpClient.DefaultProxy = WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + server.Port);
 			if (Directory.Exists(persistent)) Directory.Delete(persistent, true);
 		}
 
 		public void Dispose()
 		{
 			Stop();
-			server.Dispose();
-			HttpClient.DefaultProxy = httpClientProxy;
-			WebRequest.DefaultWebProxy = webRequestProxy;
+			proxied.Dispose();
 		}
 
 		private static void Stop()
@@ -68,7 +62,7 @@ namespace Hall.Tests.Start
 				Assert.NotNull(GameObject.Find("Boot/" + name));
 			Assert.True(File.Exists(Path.Combine(persistent, "common@code")));
 			string[] log;
-			lock (server.Log) log = server.Log.ToArray();
+			lock (proxied.Server.Log) log = proxied.Server.Log.ToArray();
 			Assert.Single(log, l => l.EndsWith("/common@code"));
 		}
 	}
