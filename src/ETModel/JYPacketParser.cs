@@ -37,23 +37,30 @@ namespace ETModel
                     Log.Warning("Data Empty");
                     finish = true;
                 }
-                else if (this.buffer.Length < 4)
+                else if (this.state == ParserState.PacketSize && this.buffer.Length < 4)
                 {
                     Log.Warning($"Data Not Enough, [{this.buffer.FirstIndex}, {this.buffer.LastIndex}), len={this.buffer.Length}");
                     finish = true;
                 }
                 else
                 {
-                    this.buffer.Read(msgBuffer, 0, 4);
-                    // The length is 15 bits, low byte first, with the top bit of byte 1 masked
-                    // off: bytes 0x10, 0x82 give 0x0210 = 528.
-                    ushort tmepMsgLen = (ushort)(((msgBuffer[1] & 0x7f) << 8) + msgBuffer[0]);
+                    // A header read earlier stays in msgBuffer while its body is still coming in.
+                    if (this.state == ParserState.PacketSize)
+                    {
+                        this.buffer.Read(msgBuffer, 0, 4);
+                        // The length is 15 bits, low byte first, with the top bit of byte 1 masked
+                        // off: bytes 0x10, 0x82 give 0x0210 = 528.
+                        this.packetSize = (ushort)(((msgBuffer[1] & 0x7f) << 8) + msgBuffer[0]);
+                        this.state = ParserState.PacketBody;
+                    }
+                    ushort tmepMsgLen = (ushort)this.packetSize;
                     byte MsgType = this.msgBuffer[2];
                     byte MsgWord = this.msgBuffer[3];
                     int index = 4;
                     if(tmepMsgLen > 1024)
                     {
                         Log.Error($"Invalid MsgHeadSize ! (0x{tmepMsgLen:X4} > {1024}, index=0) <TASK:GETMSGINFO:GIVEUP>");
+                        this.state = ParserState.PacketSize;
                         finish = true;
                     }
                     else if(tmepMsgLen - index > this.buffer.Length)
@@ -75,6 +82,7 @@ namespace ETModel
                         Array.Copy(this.msgBuffer, 0, msgStrBuffer, 0, tmepMsgLen);
                         msgItem = new MessageItem(MsgType, MsgWord, msgStrBuffer);
 
+                        this.state = ParserState.PacketSize;
                         isOK = true;
                         finish = true;
                     }

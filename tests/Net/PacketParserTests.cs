@@ -42,6 +42,18 @@ namespace Hall.Tests.Net
 			Assert.Equal(0x1236, item.opcode);
 			Assert.Equal(new byte[] { 0x05, 0x00, 0x12, 0x36, 9 }, item.msgBytes);
 			Assert.Equal(0, buffer.Length);
+
+			// a packet in two reads: the header waits for its body, and the packet after it follows
+			buffer.Write(data, 0, 7);
+			Assert.False(parser.Parse());
+			buffer.Write(data, 7, data.Length - 7);
+			Assert.True(parser.Parse());
+			item = parser.GetPacket();
+			Assert.Equal(0x12FA, item.opcode);
+			Assert.Equal(Two.Take(8), item.msgBytes);
+			Assert.True(parser.Parse());
+			Assert.Equal(0x1236, parser.GetPacket().opcode);
+			Assert.Equal(0, buffer.Length);
 		}
 	}
 }
