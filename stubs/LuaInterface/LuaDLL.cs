@@ -26,6 +26,7 @@ namespace LuaInterface
             if (L != lastL || lastLua == null)
             {
                 lastLua = KLua.FromIntPtr(L);
+                lastLua.Encoding = System.Text.Encoding.UTF8;
                 lastL = L;
             }
             return lastLua;

@@ -75,7 +75,7 @@ return wrap, eq,
 
         public LuaState()
         {
-            lua = new KLua(true);
+            lua = new KLua(true) { Encoding = Encoding.UTF8 };
             L = lua.Handle;
             LuaDLL.Forget(L);
             states[L] = this;

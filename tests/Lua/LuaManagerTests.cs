@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using ETModel;
 using UnityEngine;
@@ -28,7 +27,6 @@ namespace Hall.Tests.Lua
 			Game.Close();
 			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
 			Game.EventSystem.Add(DLLType.Hotfix, typeof(LuaManagerTests).Assembly);
-			Game.Scene.AddComponent<ResourcesComponent>();
 			LuaLoadFailureProbe.Last = null;
 			Directory.CreateDirectory(PathHelper.AppResPersistentPath);
 			File.Delete(bundle);
@@ -40,26 +38,14 @@ namespace Hall.Tests.Lua
 			File.Delete(bundle);
 		}
 
-		private LuaManager Start(string main, string util)
-		{
-			using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
-			{
-				foreach (var (name, text) in new[] { ("Main.lua", main), ("util.lua", util) })
-				{
-					using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open())) w.Write(text);
-				}
-			}
-			return new GameObject("LuaManager").AddComponent<LuaManager>();
-		}
-
 		[Fact]
 		public void RunsMainScriptOfCodeBundleAndForwardsFrames()
 		{
-			LuaManager manager = Start("require 'hall.util' function Main() started = Util.Twice(21) end function Update(dt) frames = (frames or 0) + 1 end",
-				"Util = { Twice = function(n) return n * 2 end }");
+			LuaManager manager = CodeBundle.Start("require 'hall.util' function Main() started = Util.Twice(21) end function Update(dt) frames = (frames or 0) + 1 end",
+				("util.lua", "Util = { Twice = function(n) return n * 2 end }"));
 			EngineLoop.RunFrames(3);
-			Assert.Equal(42L, manager.Lua.DoString("return started")[0]);
-			Assert.Equal(3L, manager.Lua.DoString("return frames")[0]);
+			Assert.Equal(42L, manager.Get("started"));
+			Assert.Equal(3L, manager.Get("frames"));
 			Assert.Null(LuaLoadFailureProbe.Last);
 			UnityEngine.Object.DestroyImmediate(manager.gameObject);
 		}
@@ -67,7 +53,7 @@ namespace Hall.Tests.Lua
 		[Fact]
 		public void ScriptErrorShowsTheLoadFailure()
 		{
-			LuaManager manager = Start("function Main() require 'missing' end", "");
+			LuaManager manager = CodeBundle.Start("function Main() require 'missing' end");
 			Assert.StartsWith("LoadHotfixLuaExp:", LuaLoadFailureProbe.Last);
 			Assert.Contains("missing", LuaLoadFailureProbe.Last);
 			UnityEngine.Object.DestroyImmediate(manager.gameObject);

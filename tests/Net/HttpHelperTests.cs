@@ -5,8 +5,8 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
-using BestHTTP;
 using Brivolio;
+using ETModel;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +23,9 @@ namespace Hall.Tests.Net
 		public HttpHelperTests()
 		{
 			EngineLoop.Reset();
+			_ = Game.Scene;
+			Game.Close();
+			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
@@ -38,6 +41,7 @@ namespace Hall.Tests.Net
 			HttpClient.DefaultProxy = proxy;
 			listener.Close();
 			EngineLoop.Reset();
+			Game.Close();
 		}
 
 		private async Task Serve()
@@ -58,27 +62,32 @@ namespace Hall.Tests.Net
 		[Fact]
 		public void PostAndGetCallBackOnTheMainThreadWithStatusAndBody()
 		{
-			GameController controller = new GameObject("GameController").AddComponent<GameController>();
-			HTTPResponse post = null, get = null, missing = null;
-			int calls = 0;
-			controller.SendPostHttpRequest(url + "api", "{\"uid\":7}", (req, resp) => { post = resp; calls++; });
-			controller.GetHttpsConfig(url + "config", (req, resp) => { get = resp; calls++; });
-			controller.GetHttpsConfig(url + "missing", (req, resp) => { missing = resp; calls++; }, 5, "text/plain");
-			Assert.Equal(0, calls);
-			Assert.True(EngineLoop.RunUntil(() => calls == 3));
+			// Lua sends through GameController and reads the finished request in its callback
+			new GameObject("GameController").AddComponent<GameController>();
+			LuaManager lua = CodeBundle.Start("Url = '" + url + @"'
+				results = {}
+				local function Keep(name) return function(req, resp)
+					results[name] = resp and (resp.StatusCode .. ' ' .. tostring(resp.IsSuccess) .. ' ' .. resp.DataAsText) or ('none ' .. tostring(req.Uri))
+				end end
+				function Main()
+					local c = Brivolio.GameController.Instance
+					c:SendPostHttpRequest(Url .. 'api', '{""uid"":7}', Keep('post'))
+					c:GetHttpsConfig(Url .. 'config', Keep('get'))
+					c:GetHttpsConfig(Url .. 'missing', Keep('missing'), 5, 'text/plain')
+				end
+				function Refused() Brivolio.GameController.Instance:GetHttpsConfig(Url .. 'config', Keep('refused')) end");
+			Assert.Null(lua.Get("results.post"));
+			Assert.True(EngineLoop.RunUntil(() => lua.Get("results.missing") != null && lua.Get("results.get") != null && lua.Get("results.post") != null));
 
-			Assert.Equal(200, post.StatusCode);
-			Assert.Equal("POST application/octet-stream {\"uid\":7}", post.DataAsText);
-			Assert.Equal("GET application/json ", get.DataAsText);
-			Assert.Equal(404, missing.StatusCode);
-			Assert.False(missing.IsSuccess);
+			Assert.Equal("200 true POST application/octet-stream {\"uid\":7}", lua.Get("results.post"));
+			Assert.Equal("200 true GET application/json ", lua.Get("results.get"));
+			Assert.StartsWith("404 false", (string)lua.Get("results.missing"));
 
 			// a refused connection calls back with no response
 			listener.Stop();
-			bool refused = false;
-			controller.GetHttpsConfig(url + "config", (req, resp) => { refused = resp == null; calls++; });
-			Assert.True(EngineLoop.RunUntil(() => calls == 4));
-			Assert.True(refused);
+			lua.Lua.DoString("Refused()");
+			Assert.True(EngineLoop.RunUntil(() => lua.Get("results.refused") != null));
+			Assert.Equal("none " + url + "config", lua.Get("results.refused"));
 		}
 	}
 }

@@ -67,24 +67,29 @@ namespace Hall.Tests.Plat
 		}
 
 		[Fact]
-		public void LobbyMusicStartsPausesResumesAndStops()
+		public void LobbyMusicStartsPausesResumesAndStopsFromLuaAtTheVolumeLuaSets()
 		{
-			audio.StartPlayLobbyMusic();
+			// Lua reaches the singleton that AudioController reads through AudioManager.Instance
+			LuaManager lua = CodeBundle.Start(@"
+				local audio = ETModel.AudioManager.Instance
+				function Main() audio:SetVolume(0, 0.3) audio:StartPlayLobbyMusic() end
+				function Pause(on) return audio:PauseLobbyMusic(on) end
+				function Stop() return audio:StopLobbyMusic() end");
 			EngineLoop.Tick();
 			AudioSource music = AudioManager.LobbyMusic.AudioSource;
 			Assert.True(music.isPlaying);
 			Assert.True(music.loop);
-			Assert.Equal(0.5f, music.volume);
+			Assert.Equal(0.3f, music.volume, 4);
 			Assert.Null(music.transform.parent);
 
 			EngineLoop.RunFrames(150);
 			Assert.True(music.isPlaying);
-			Assert.True(audio.PauseLobbyMusic(true));
+			Assert.Equal(true, lua.Get("Pause(true)"));
 			EngineLoop.RunFrames(10);
 			Assert.False(music.isPlaying);
-			Assert.True(audio.PauseLobbyMusic(false));
+			Assert.Equal(true, lua.Get("Pause(false)"));
 			Assert.True(music.isPlaying);
-			Assert.False(audio.StopLobbyMusic());
+			Assert.Equal(false, lua.Get("Stop()"));
 			Assert.False(music.isPlaying);
 			Assert.Equal("hall_bm", music.clip.name);
 		}

@@ -15,7 +15,8 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> listeners = new List<Delegate>();
         protected void Add(Delegate d) { listeners.Add(d); }
-        protected void Remove(Delegate d) { int i = listeners.LastIndexOf(d); if (i >= 0) listeners.RemoveAt(i); }
+        // a listener made again from the same target (a script function) is the one added before
+        protected void Remove(Delegate d) { int i = listeners.FindLastIndex(x => x.Equals(d) || (x.Method == d.Method && Equals(x.Target, d.Target))); if (i >= 0) listeners.RemoveAt(i); }
         public void RemoveAllListeners() { listeners.Clear(); }
         public int GetPersistentEventCount() { return 0; }
         public string GetPersistentMethodName(int index) { return null; }
