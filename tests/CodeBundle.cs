@@ -9,6 +9,14 @@ namespace Hall.Tests
 	/// <summary>The code bundle as the download leaves it, holding a test's scripts, and LuaManager started on it as Init starts it (in a fresh Game.Scene).</summary>
 	internal static class CodeBundle
 	{
+		/// <summary>A fresh Game.Scene with the event system of the project's assembly, whatever an earlier test left.</summary>
+		public static void NewScene()
+		{
+			_ = Game.Scene;
+			Game.Close();
+			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
+		}
+
 		public static LuaManager Start(string main, params (string name, string text)[] more)
 		{
 			string bundle = Path.Combine(PathHelper.AppResPersistentPath, LuaManager.CodeBundle);

@@ -140,17 +140,29 @@ namespace Hall.Tests.Net
 		}
 
 		[Fact]
-		public void SendsLobbyAndGameMessages()
+		public void LuaConnectsTheScenesSocketsSendsAndHearsTheAnswers()
 		{
-			OpenHall();
-			ETManager.NetworkCmp.CreateGameSocket(Url("/game"), (ch, code, sub) => errors.Add((code, sub)), ch => connects++);
-			Assert.True(EngineLoop.RunUntil(() => connects == 2));
-			NetMsgDispatcher.Active = false;
-
-			controller.SendLobbyJsonMessage(new JYJsonMessage { messageType = "login", jsonMsg = "{\"a\":1}" });
-			controller.SendGameJsonMessage(new JYJsonMessage { messageType = "move", jsonMsg = "{\"b\":2}" });
-			ETManager.NetworkCmp.AppSecretKey = "k3y";
-			controller.SendLobbyJsonMessage(new JYJsonMessage { messageType = "login", jsonMsg = "{\"c\":3}" });
+			LuaManager lua = CodeBundle.Start("Url = '" + Url("") + @"'
+				got, opened = {}, 0
+				local net = ETModel.ETManager.NetworkCmp
+				local function Opened(ch) opened = opened + 1 end
+				local function Failed(ch, code, sub) failed = code end
+				local function Msg(t, j) local m = ETModel.JYJsonMessage.New() m.messageType = t m.jsonMsg = j return m end
+				function Main()
+					Brivolio.GameController.Instance:AddListener(function(m) got[#got + 1] = m.messageType .. ' ' .. m.jsonMsg end)
+					net:CreateHallSocket(Url .. '/hall', Failed, Opened)
+					net:CreateGameSocket(Url .. '/game', Failed, Opened)
+				end
+				function Send()
+					local c = Brivolio.GameController.Instance
+					c:SendLobbyJsonMessage(Msg('login', '{""a"":1}'))
+					c:SendGameJsonMessage(Msg('move', '{""b"":2}'))
+					net.AppSecretKey = 'k3y'
+					c:SendLobbyJsonMessage(Msg('login', '{""c"":3}'))
+				end");
+			Assert.True(EngineLoop.RunUntil(() => (long)lua.Get("opened") == 2));
+			Assert.True(ETManager.HallChannelIsOpened && ETManager.GameChannelIsOpened);
+			lua.Lua.DoString("Send()");
 			Assert.True(EngineLoop.RunUntil(() => Received().Count == 3));
 
 			List<string> received = Received();
@@ -161,11 +173,12 @@ namespace Hall.Tests.Net
 			Assert.Equal("{\"c\":3}", (string)signed["jsonMsg"]);
 			Assert.Equal(Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("{\"c\":3}k3y"))).ToLowerInvariant(), (string)signed["sign"]);
 
-			// the server's answers come back tagged by the socket they arrived on
-			Assert.True(EngineLoop.RunUntil(() => NetMsgQueue.Count == 3));
-			List<JYJsonMessage> queued = NetMsgQueue.MsgQueue.ToList();
-			Assert.Equal(2, queued.Count(m => m.messageType == "hall"));
-			Assert.Equal("{\"b\":2}", (string)JObject.Parse(queued.Single(m => m.messageType == "game").jsonMsg)["echo"]);
+			// the server's answers reach the Lua listener, tagged by the socket they arrived on
+			Assert.True(EngineLoop.RunUntil(() => (long)lua.Get("#got") == 3));
+			string[] got = Enumerable.Range(1, 3).Select(i => (string)lua.Get("got[" + i + "]")).ToArray();
+			Assert.Equal(2, got.Count(m => m.StartsWith("hall ")));
+			Assert.Equal("{\"b\":2}", (string)JObject.Parse(got.Single(m => m.StartsWith("game ")).Substring(5))["echo"]);
+			Assert.Null(lua.Get("failed"));
 		}
 
 		[Fact]

@@ -23,9 +23,7 @@ namespace Hall.Tests.Net
 		public HttpHelperTests()
 		{
 			EngineLoop.Reset();
-			_ = Game.Scene;
-			Game.Close();
-			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
+			CodeBundle.NewScene();
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";

@@ -31,9 +31,7 @@ namespace Hall.Tests.Plat
 		{
 			EngineLoop.Reset();
 			AndroidPhone.Reset();
-			_ = Game.Scene;
-			Game.Close();
-			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
+			CodeBundle.NewScene();
 			Application.platform = RuntimePlatform.Android;
 			Directory.CreateDirectory(site);
 			File.WriteAllText(Path.Combine(site, "page.html"), "<html><body>hall</body></html>");

@@ -31,11 +31,9 @@ namespace Hall.Tests.UI1
 			if (end) ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
 		}
 
-		[Fact]
-		public void LoopListFillsFromItsDataSourceAndRecyclesAtBothEnds()
+		/// <summary>A vertical list of 200x300 with cells of 200x100, inactive until the caller has set it up.</summary>
+		private static LoopVerticalScrollRect NewVerticalList(out RectTransform content)
 		{
-			var provided = new List<int>();
-			LoopScrollSendIndexSource.Instance.ScrollToIndexEvent = (cell, idx) => { cell.name = "cell" + idx; provided.Add(idx); };
 			RectTransform cellPrefab = NewRect("cell", null, Vector2.zero);
 			cellPrefab.gameObject.SetActive(false);
 
@@ -44,7 +42,7 @@ namespace Hall.Tests.UI1
 			RectTransform view = list.AddComponent<RectTransform>();
 			view.sizeDelta = new Vector2(200, 300);
 			list.AddComponent<RectMask2D>();
-			RectTransform content = NewRect("content", view, Vector2.zero);
+			content = NewRect("content", view, Vector2.zero);
 			content.anchorMin = content.pivot = new Vector2(0, 1);
 			content.anchorMax = Vector2.one;
 			GridLayoutGroup grid = content.gameObject.AddComponent<GridLayoutGroup>();
@@ -55,6 +53,17 @@ namespace Hall.Tests.UI1
 			loop.content = content;
 			loop.horizontal = false;
 			loop.prefab = cellPrefab.gameObject;
+			return loop;
+		}
+
+		[Fact]
+		public void LoopListFillsFromItsDataSourceAndRecyclesAtBothEnds()
+		{
+			var provided = new List<int>();
+			LoopScrollSendIndexSource.Instance.ScrollToIndexEvent = (cell, idx) => { cell.name = "cell" + idx; provided.Add(idx); };
+			LoopVerticalScrollRect loop = NewVerticalList(out RectTransform content);
+			GameObject list = loop.gameObject;
+			RectTransform view = (RectTransform)list.transform;
 			loop.dataSource = LoopScrollSendIndexSource.Instance;
 			loop.totalCount = 50;
 			var ranges = new List<(int, int)>();
@@ -84,6 +93,27 @@ namespace Hall.Tests.UI1
 			Assert.Equal(new[] { "cell0", "cell1", "cell2", "cell3" }, content.Cast<Transform>().Select(t => t.name));
 			Assert.Equal(6, list.GetComponentsInChildren<Transform>(true).Count(t => t.name.StartsWith("cell")));
 			Assert.Equal(new Vector2(0, -100), ((RectTransform)content.GetChild(1)).anchoredPosition);
+		}
+
+		[Fact]
+		public void LuaFillsALoopListThroughItsBase()
+		{
+			CodeBundle.NewScene();
+			LoopVerticalScrollRect loop = NewVerticalList(out RectTransform content);
+			loop.gameObject.SetActive(true);
+			LuaManager lua = CodeBundle.Start(@"
+				provided = {}
+				function Fill(loop)
+					ETModel.LoopScrollSendIndexSource.Instance.ScrollToIndexEvent = function(cell, idx) provided[#provided + 1] = idx end
+					loop.dataSource = ETModel.LoopScrollSendIndexSource.Instance
+					loop.totalCount = 2
+					loop:RefillCells()
+				end");
+			lua.Lua.GetFunction("Fill").Call(loop);
+			EngineLoop.RunFrames(1);
+			Assert.Equal("0,1", lua.Get("table.concat(provided, ',')"));
+			Assert.Equal(2, content.childCount);
+			Game.Close();
 		}
 
 		[Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -20,28 +19,36 @@ namespace Hall.Tests.UI1
 			ExecuteEvents.Execute(c.gameObject, PointerInputTests.Pointer(), ExecuteEvents.pointerClickHandler);
 		}
 
-		private static CustomToggle NewToggle(int i, CustomToggleGroup group, List<string> log)
+		private static CustomToggle NewToggle(int i, CustomToggleGroup group)
 		{
 			CustomToggle t = new GameObject("toggle" + i).AddComponent<CustomToggle>();
 			t.OnSelect = new GameObject("on");
 			t.UnSelect = new GameObject("off");
 			t.graphic = new GameObject("checkmark").AddComponent<Image>();
-			t.onValueChanged.AddListener(on => log.Add(i + ":" + on));
 			t.group = group;
 			return t;
 		}
 
 		[Fact]
-		public void ClickingTogglesOfAGroupLeavesExactlyOneOn()
+		public void ClickingTogglesOfAGroupLeavesExactlyOneOnAndTellsLua()
 		{
-			var log = new List<string>();
+			CodeBundle.NewScene();
+			ETModel.LuaManager lua = CodeBundle.Start(@"
+				log, listeners = {}, {}
+				function Watch(t, i)
+					listeners[i] = function(on) log[#log + 1] = i .. ':' .. tostring(on) end
+					t.onValueChanged:AddListener(listeners[i])
+				end
+				function Unwatch(t, i) t.onValueChanged:RemoveListener(listeners[i]) end");
+			Func<string> log = () => (string)lua.Get("table.concat(log, ' ')");
 			CustomToggleGroup group = new GameObject("group").AddComponent<CustomToggleGroup>();
-			CustomToggle[] toggles = Enumerable.Range(0, 3).Select(i => NewToggle(i, group, log)).ToArray();
+			CustomToggle[] toggles = Enumerable.Range(0, 3).Select(i => NewToggle(i, group)).ToArray();
 			Assert.Equal(toggles, group.m_Toggles);
+			for (int i = 0; i < 3; i++) lua.Lua.GetFunction("Watch").Call(toggles[i], i);
 
 			Click(toggles[1]);
 			Click(toggles[2]);
-			Assert.Equal(new[] { "1:True", "1:False", "2:True" }, log);
+			Assert.Equal("1:true 1:false 2:true", log());
 			Assert.Equal(new[] { toggles[2] }, group.ActiveToggles());
 			Assert.True(toggles[2].IsOn && toggles[2].OnSelect.activeSelf && !toggles[2].UnSelect.activeSelf);
 			Assert.True(!toggles[1].isOn && !toggles[1].OnSelect.activeSelf && toggles[1].UnSelect.activeSelf);
@@ -49,24 +56,30 @@ namespace Hall.Tests.UI1
 			// The last one on stays on, but its event still fires; with allowSwitchOff it goes off.
 			Click(toggles[2]);
 			Assert.True(toggles[2].isOn);
-			Assert.Equal("2:True", log.Last());
+			Assert.EndsWith("2:true 2:true", log());
 			group.allowSwitchOff = true;
 			Click(toggles[2]);
 			Assert.False(group.AnyTogglesOn());
+
+			// the listener Lua removes hears no more
+			lua.Lua.GetFunction("Unwatch").Call(toggles[1], 1);
+			Click(toggles[1]);
+			Assert.True(toggles[1].isOn);
+			Assert.EndsWith("2:false", log());
 
 			// Not interactable: clicks are ignored.
 			toggles[0].interactable = false;
 			Click(toggles[0]);
 			Assert.False(toggles[0].isOn);
+			ETModel.Game.Close();
 		}
 
 		[Fact]
 		public void IsOnAndGroupSetterKeepOneStateAndOneGroup()
 		{
-			var log = new List<string>();
 			CustomToggleGroup first = new GameObject("first").AddComponent<CustomToggleGroup>();
 			CustomToggleGroup second = new GameObject("second").AddComponent<CustomToggleGroup>();
-			CustomToggle a = NewToggle(0, first, log), b = NewToggle(1, first, log), c = NewToggle(2, second, log);
+			CustomToggle a = NewToggle(0, first), b = NewToggle(1, first), c = NewToggle(2, second);
 
 			a.IsOn = true;
 			Assert.True(a.isOn);
