@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using LuaInterface;
 
 /// <summary>
-/// What DelegateFactory.cs and DelegateFactory.2.cs leave out: the factory tables, creation and
-/// removal of Lua-backed delegates, the wrapper classes that DelegateFactory.2.cs builds on, and the
+/// What DelegateFactory.cs and DelegateFactory.2.cs leave out: the factory tables, creation of
+/// Lua-backed delegates, the wrapper classes that DelegateFactory.2.cs builds on, and the
 /// factory, check and push members of the types Register lists that DelegateFactory.2.cs lacks.
 /// </summary>
 public partial class DelegateFactory
@@ -18,36 +18,6 @@ public partial class DelegateFactory
 	public static void Init()
 	{
 		Register();
-	}
-
-	public static Delegate CreateDelegate(Type t, LuaFunction func = null)
-	{
-		return CreateDelegate(t, func, null);
-	}
-
-	public static Delegate CreateDelegate(Type t, LuaFunction func, LuaTable self)
-	{
-		DelegateCreate create;
-		if (dict.TryGetValue(t, out create)) return create(func, self, self != null);
-		return LuaDelegate.Create(t, func, self);
-	}
-
-	/// <summary>Removes from obj every delegate that calls func.</summary>
-	public static Delegate RemoveDelegate(Delegate obj, LuaFunction func)
-	{
-		foreach (Delegate d in obj.GetInvocationList())
-		{
-			LuaDelegate ld = d.Target as LuaDelegate;
-			if (ld != null && ld.func.Equals(func)) obj = Delegate.Remove(obj, d);
-			if (obj == null) break;
-		}
-		return obj;
-	}
-
-	public static Delegate RemoveDelegate(Delegate obj, Delegate dg)
-	{
-		LuaDelegate target = dg.Target as LuaDelegate;
-		return target == null ? Delegate.Remove(obj, dg) : RemoveDelegate(obj, target.func);
 	}
 
 	/// <summary>A delegate of type T calling func (with self first when flag is set); without func it does nothing.</summary>

@@ -127,8 +127,15 @@ namespace StubServer
                     {
                         DownloadSite.Handle(this, req, res);
                     }
+                    // A client that asked to close is told so in the answer: without it, a client that
+                    // pools connections may send its next request on this one as it closes.
+                    bool close = "close".Equals(req.Header("Connection"), StringComparison.OrdinalIgnoreCase);
+                    if (close)
+                    {
+                        res.Headers["Connection"] = "close";
+                    }
                     Write(stream, res, req.Method == "HEAD");
-                    if ("close".Equals(req.Header("Connection"), StringComparison.OrdinalIgnoreCase))
+                    if (close)
                     {
                         break;
                     }

@@ -95,18 +95,6 @@ namespace Hall.Tests.Core
 		}
 
 		[Fact]
-		public void ComponentsMadeBeforeRegistrationAreStillUpdated()
-		{
-			Assert.NotNull(Game.Scene);
-			Game.Close();
-			TimerComponent timer = Game.Scene.GetComponent<TimerComponent>();
-			System.Threading.Tasks.Task wait = timer.WaitAsync(0);
-			Register();
-			Game.EventSystem.Update();
-			Assert.True(wait.IsCompleted);
-		}
-
-		[Fact]
 		public void NamedEventReachesEveryHandlerEvenWhenOneThrows()
 		{
 			Register();

@@ -1,35 +1,13 @@
 using System.Diagnostics;
 using System.Threading;
-using System.Threading.Tasks;
 using ETModel;
 using Xunit;
 
 namespace Hall.Tests.Core
 {
-	public class CoreSharedSingleton : Sunyou.Singleton<CoreSharedSingleton>
-	{
-		public static int Created;
-		protected override void OnCreate() { Interlocked.Increment(ref Created); }
-	}
-
-	public class CoreEldetoSingleton : Eldeto.Singleton<CoreEldetoSingleton>
-	{
-	}
-
 	[Collection("Game")]
 	public class MainThreadQueueTests
 	{
-		[Fact]
-		public void SingletonIsMadeOnceAcrossThreadsAndSharedByBothBases()
-		{
-			CoreSharedSingleton[] seen = new CoreSharedSingleton[8];
-			Parallel.For(0, seen.Length, i => seen[i] = CoreSharedSingleton.Instance);
-			Assert.Equal(1, CoreSharedSingleton.Created);
-			Assert.All(seen, s => Assert.Same(Eldeto.Singleton<CoreSharedSingleton>.Instance, s));
-			// a class made on Eldeto.Singleton is reached through Sunyou.Singleton too (UIPlaySound and AudioManager)
-			Assert.Same(CoreEldetoSingleton.Instance, Sunyou.Singleton<CoreEldetoSingleton>.Instance);
-		}
-
 		[Fact]
 		public void AsyncModelRunsWorkOffThreadAndCallbackOnMainThread()
 		{

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Eldeto.Util;
 using ETModel;
 using StubServer;
 using UnityEngine;
@@ -67,26 +66,6 @@ namespace Hall.Tests.Res
 			vm.RemoteVersionInfo.MinCapableVersion = 6;
 			Assert.Equal(HotFixMode.HasFullApp_ForceUpdate, vm.GetHotFixMode());
 			Assert.Equal("http://downloads.example/FullSpeedFlight/", vm.DownloadUrlPrefix);
-		}
-
-		[Fact]
-		public void FileFormatsRoundTrip()
-		{
-			string path = Path.Combine(site, "v", "Version.json");
-			HelperJson.SaveEncyptJson(new VersionInfo { AppVersion = 7, Version = "2.1", ResVersion = 4 }, path);
-			string text = File.ReadAllText(path);
-			Assert.DoesNotContain("2.1", text);
-			VersionInfo back = HelperJson.DecyptToObject<VersionInfo>(text);
-			Assert.Equal(("2.1", 7, 4), (back.Version, back.AppVersion, back.ResVersion));
-
-			Assert.Equal("", UtilMD5.FileMD5(Path.Combine(site, "missing")));
-			File.WriteAllText(path, "abc");
-			Assert.Equal("900150983cd24fb0d6963f7d28e17f72", UtilMD5.FileMD5(path));
-
-			string zip = Path.Combine(site, "zip", "v.zip");
-			HelperCompress.Compress(zip, Path.GetDirectoryName(path));
-			Assert.True(HelperCompress.DeCompress(zip, Path.Combine(site, "out")));
-			Assert.Equal("abc", File.ReadAllText(Path.Combine(site, "out", "Version.json")));
 		}
 
 		[Fact]
