@@ -308,13 +308,6 @@ return wrap, eq,
             return DoBuffer(Encoding.UTF8.GetBytes(chunk), chunkName);
         }
 
-        public object[] DoFile(string fileName)
-        {
-            byte[] code = ReadFile?.Invoke(fileName);
-            if (code == null) throw new LuaException("cannot open " + fileName);
-            return DoBuffer(code, "@" + fileName);
-        }
-
         public object[] Require(string fileName)
         {
             lua.GetGlobal("require");
@@ -359,11 +352,6 @@ return wrap, eq,
             return o as LuaFunction;
         }
 
-        public LuaTable GetTable(string name)
-        {
-            return GetGlobalPath(name) as LuaTable;
-        }
-
         object GetGlobalPath(string name)
         {
             int top = lua.GetTop();
@@ -391,18 +379,6 @@ return wrap, eq,
             lock (unrefs)
                 while (unrefs.Count > 0) lua?.Unref(KeraLua.LuaRegistry.Index, unrefs.Dequeue());
         }
-
-        public void CheckTop()
-        {
-            int n = lua.GetTop();
-            if (n != 0)
-            {
-                UnityEngine.Debug.LogWarning("Lua stack top is " + n);
-                lua.SetTop(0);
-            }
-        }
-
-        public void LuaGC() { lua.GarbageCollector(KeraLua.LuaGC.Collect, 0); }
 
         public void Dispose()
         {

@@ -72,13 +72,6 @@ namespace UnityEngine
             return request;
         }
 
-        public string[] GetAllAssetNames()
-        {
-            var names = new List<string>();
-            foreach (string e in entries.Keys) names.Add(e.ToLowerInvariant());
-            return names.ToArray();
-        }
-
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
 

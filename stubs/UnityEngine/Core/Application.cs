@@ -11,7 +11,6 @@ namespace UnityEngine
         LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
     }
     public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
     public sealed partial class Application
     {
@@ -21,7 +20,6 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
-        public static event LowMemoryCallback lowMemory;
         public static event Action quitting;
 
         static string data, persistent;
@@ -44,21 +42,14 @@ namespace UnityEngine
             set { persistent = value; }
         }
         public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
-        public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "cache"); } }
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
         public static string version { get; set; } = "1.0.0";
         public static string identifier { get; set; } = "com.example.hall";
         public static string productName { get; set; } = "Hall";
-        public static string companyName { get; set; } = "Example";
         public static string unityVersion { get { return "2018.4.36f1"; } }
-        public static bool isEditor { get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.LinuxEditor; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static bool isPlaying { get; set; } = true;
-        public static bool isFocused { get; set; } = true;
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
 
         public static void Quit() { Quit(0); }
@@ -68,7 +59,6 @@ namespace UnityEngine
             EngineLoop.Quit();
         }
         public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
-        public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod) { return false; }
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {

@@ -1,5 +1,4 @@
 // Part of the stand-in for the Unity engine: plain asset classes (TextAsset, Texture, Texture2D, Sprite, Font) and Camera.
-using System;
 using System.Text;
 
 namespace UnityEngine
@@ -22,18 +21,12 @@ namespace UnityEngine
         public override string ToString() { return text; }
     }
 
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, DXT1 = 10, DXT5 = 12, ETC_RGB4 = 34, ETC2_RGBA8 = 47 }
 
     public partial class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public Vector2 texelSize { get { return new Vector2(width == 0 ? 0 : 1f / width, height == 0 ? 0 : 1f / height); } }
     }
 
     // Holds its size and the encoded bytes it was loaded from; no pixels are decoded.
@@ -42,9 +35,6 @@ namespace UnityEngine
         internal byte[] encoded;
         public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : this(width, height) { format = textureFormat; }
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4) { name = "UnityWhite" }; } }
-        public static Texture2D blackTexture { get { return new Texture2D(4, 4) { name = "UnityBlack" }; } }
 
         public bool LoadImage(byte[] data) { return LoadImage(data, false); }
         public bool LoadImage(byte[] data, bool markNonReadable)
@@ -56,9 +46,6 @@ namespace UnityEngine
         public byte[] EncodeToPNG() { return encoded; }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
-        public Color GetPixel(int x, int y) { return Color.white; }
-        public void SetPixel(int x, int y, Color color) { }
-        public bool Resize(int w, int h) { width = w; height = h; return true; }
 
         internal static bool PngSize(byte[] b, out int w, out int h)
         {
@@ -76,7 +63,6 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect { get { return rect; } }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public Vector4 border { get; private set; }
@@ -99,34 +85,14 @@ namespace UnityEngine
         public Font() { }
         public Font(string name) { this.name = name; }
         public int fontSize { get; set; } = 16;
-        public bool dynamic { get { return true; } }
-        public static event Action<Font> textureRebuilt;
-        public static Font CreateDynamicFontFromOSFont(string fontname, int size) { return new Font(fontname) { fontSize = size }; }
-        public static string[] GetOSInstalledFontNames() { return new[] { "Arial" }; }
-        public bool HasCharacter(char c) { return true; }
     }
-
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     public sealed partial class Camera : Behaviour
     {
         public delegate void CameraCallback(Camera cam);
-        public static CameraCallback onPreCull, onPreRender, onPostRender;
         public static Camera main { get { return FindObjectOfType<Camera>(); } }
-        public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; }
-        public float fieldOfView { get; set; } = 60f;
         public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public Color backgroundColor { get; set; }
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public Rect pixelRect { get { return new Rect(0, 0, Screen.width, Screen.height); } }
-        public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
         public float aspect { get { return (float)Screen.width / Screen.height; } }
-        // a screen-space camera maps pixels to world units one to one
-        public Vector3 WorldToScreenPoint(Vector3 p) { return p; }
-        public Vector3 ScreenToWorldPoint(Vector3 p) { return p; }
     }
 }

@@ -20,8 +20,6 @@ namespace UnityEngine
     {
         public Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -38,8 +36,6 @@ namespace UnityEngine
     {
         public readonly string menuItem;
         public ContextMenu(string itemName) { menuItem = itemName; }
-        public ContextMenu(string itemName, bool isValidateFunction) { menuItem = itemName; }
-        public ContextMenu(string itemName, bool isValidateFunction, int priority) { menuItem = itemName; }
     }
 
     public abstract partial class PropertyAttribute : Attribute { public int order { get; set; } }
@@ -106,12 +102,7 @@ namespace UnityEngine.Assertions
 
     public static partial class Assert
     {
-        public static void IsTrue(bool condition, string message = null) { if (!condition) Fail("Value was False", message); }
-        public static void IsFalse(bool condition, string message = null) { if (condition) Fail("Value was True", message); }
         public static void IsNull(object value, string message = null) { if (!(value is null) && !(value is Object o && o == null)) Fail("Value was not Null", message); }
-        public static void IsNotNull(object value, string message = null) { if (value is null || value is Object o && o == null) Fail("Value was Null", message); }
-        public static void AreEqual<T>(T expected, T actual, string message = null) { if (!Equals(expected, actual)) Fail("Values are not equal. Expected: " + expected + " == " + actual, message); }
-        public static void AreNotEqual<T>(T expected, T actual, string message = null) { if (Equals(expected, actual)) Fail("Values are equal. Expected: " + expected + " != " + actual, message); }
         static void Fail(string text, string message) { Debug.LogAssertion("Assertion failed. " + text + (message == null ? "" : " " + message)); }
     }
 }

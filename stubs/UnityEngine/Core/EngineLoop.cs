@@ -109,8 +109,6 @@ namespace UnityEngine
             }
         }
 
-        public static void SendApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
-        public static void SendApplicationFocus(bool focus) { Broadcast("OnApplicationFocus", focus); }
         static void Broadcast(string message, object arg)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())
@@ -296,7 +294,6 @@ namespace UnityEngine
             invokes.Add(new InvokeEntry { owner = owner, method = method, next = Time.time + Math.Max(0f, time), repeat = repeat });
         }
         internal static void CancelInvoke(MonoBehaviour owner, string method) { invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
-        internal static bool IsInvoking(MonoBehaviour owner, string method) { return invokes.Exists(i => i.owner == owner && (method == null || i.method == method)); }
 
         static void RunInvokes()
         {

@@ -18,13 +18,8 @@ namespace UnityEngine.Events
         // a listener made again from the same target (a script function) is the one added before
         protected void Remove(Delegate d) { int i = listeners.FindLastIndex(x => x.Equals(d) || (x.Method == d.Method && Equals(x.Target, d.Target))); if (i >= 0) listeners.RemoveAt(i); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public int GetPersistentEventCount() { return 0; }
-        public string GetPersistentMethodName(int index) { return null; }
-        public void SetPersistentListenerState(int index, UnityEventCallState state) { }
         protected Delegate[] Snapshot() { return listeners.ToArray(); }
     }
-
-    public enum UnityEventCallState { Off = 0, EditorAndRuntime = 1, RuntimeOnly = 2 }
 
     [Serializable]
     public partial class UnityEvent : UnityEventBase

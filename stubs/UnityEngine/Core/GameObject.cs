@@ -39,9 +39,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
-        public bool isStatic { get; set; }
         public SceneManagement.Scene scene { get { return SceneManagement.SceneManager.GetActiveScene(); } }
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
@@ -140,13 +138,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<Component>();
-            for (Transform t = transform; t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.Collect(typeof(T), false, true, false));
-            return ToArray<T>(list);
-        }
 
         internal List<Component> Collect(Type type, bool children, bool includeInactive, bool firstOnly)
         {
@@ -180,10 +171,6 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>(true)) Messages.SendWithArgument(mb, methodName, parameter);
-        }
 
         // ---- find ----
         // A path "A/B/C" walks active children by name; without a leading '/' the first name may be at any depth.
@@ -201,18 +188,6 @@ namespace UnityEngine
                 if (t != null) return t.gameObject;
             }
             return null;
-        }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in SceneObjects()) if (go.activeInHierarchy && go.tag == tag) return go;
-            return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in SceneObjects()) if (go.activeInHierarchy && go.tag == tag) list.Add(go);
-            return list.ToArray();
         }
 
         internal override void DestroyNow() { EngineLoop.DestroyGameObject(this); }

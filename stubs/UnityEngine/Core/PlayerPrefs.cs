@@ -42,9 +42,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) { lock (gate) return Data.ints.TryGetValue(key, out int v) ? v : defaultValue; }
         public static float GetFloat(string key, float defaultValue = 0f) { lock (gate) return Data.floats.TryGetValue(key, out float v) ? v : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { lock (gate) return Data.strings.TryGetValue(key, out string v) ? v : defaultValue; }
-        public static bool HasKey(string key) { lock (gate) return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
-        public static void DeleteKey(string key) { lock (gate) { Remove(key); Save(); } }
-        public static void DeleteAll() { lock (gate) { store = new Store(); Save(); } }
         public static void Save() { lock (gate) File.WriteAllText(FilePath, JsonSerializer.Serialize(Data)); }
 
         internal static void Forget() { lock (gate) store = null; }

@@ -4,16 +4,13 @@ namespace UnityEngine
     public partial class RectTransform : Transform
     {
         public enum Axis { Horizontal = 0, Vertical = 1 }
-        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
         public delegate void ReapplyDrivenProperties(RectTransform driven);
-        public static event ReapplyDrivenProperties reapplyDrivenProperties;
 
         Vector2 min = new Vector2(0.5f, 0.5f), max = new Vector2(0.5f, 0.5f), anchored, size = new Vector2(100f, 100f), piv = new Vector2(0.5f, 0.5f);
 
         public Vector2 anchorMin { get { return min; } set { min = value; Changed(); } }
         public Vector2 anchorMax { get { return max; } set { max = value; Changed(); } }
         public Vector2 anchoredPosition { get { return anchored; } set { anchored = value; Changed(); } }
-        public Vector3 anchoredPosition3D { get { return new Vector3(anchored.x, anchored.y, localPos.z); } set { anchored = value; localPos.z = value.z; Changed(); } }
         public Vector2 sizeDelta { get { return size; } set { size = value; Changed(); } }
         public Vector2 pivot { get { return piv; } set { piv = value; Changed(); } }
 
@@ -56,25 +53,6 @@ namespace UnityEngine
             if (src is RectTransform r) { min = r.min; max = r.max; anchored = r.anchored; size = r.size; piv = r.piv; }
         }
 
-        public void SetSizeWithCurrentAnchors(Axis axis, float s)
-        {
-            int i = (int)axis;
-            Vector2 d = size;
-            d[i] = s - ParentRect.size[i] * (max[i] - min[i]);
-            sizeDelta = d;
-        }
-
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float s)
-        {
-            int i = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-            bool end = edge == Edge.Top || edge == Edge.Right;
-            float a = end ? 1f : 0f;
-            min[i] = a; max[i] = a;
-            size[i] = s;
-            anchored[i] = end ? -inset - s * (1f - piv[i]) : inset + s * piv[i];
-            Changed();
-        }
-
         public void GetLocalCorners(Vector3[] corners)
         {
             Rect r = rect;
@@ -88,8 +66,6 @@ namespace UnityEngine
             GetLocalCorners(corners);
             for (int i = 0; i < 4; i++) corners[i] = TransformPoint(corners[i]);
         }
-
-        public void ForceUpdateRectTransforms() { }
 
         void Changed() { hasChanged = true; }
     }

@@ -86,34 +86,6 @@ namespace UnityEngine
             return request;
         }
 
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-        public static T[] LoadAll<T>(string path) where T : Object { return Array.ConvertAll(LoadAll(path, typeof(T)), o => (T)o); }
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            lock (gate)
-            {
-                Files(path, true);
-                string prefix = Key(path);
-                var found = new List<Object>();
-                foreach (var pair in index)
-                    if (prefix.Length == 0 || pair.Key == prefix || pair.Key.StartsWith(prefix + "/"))
-                        foreach (string f in pair.Value)
-                        {
-                            Object o = Fit(LoadFile(f, systemTypeInstance), systemTypeInstance);
-                            if (o != null) found.Add(o);
-                        }
-                return found.ToArray();
-            }
-        }
-
-        public static T GetBuiltinResource<T>(string path) where T : Object { return (T)GetBuiltinResource(typeof(T), path); }
-        public static Object GetBuiltinResource(Type type, string path)
-        {
-            var o = (Object)AssetFactory.New(type);
-            o.name = Path.GetFileNameWithoutExtension(path);
-            return o;
-        }
-
         public static void UnloadAsset(Object assetToUnload)
         {
             lock (gate) foreach (List<Object> list in loaded.Values) list.Remove(assetToUnload);

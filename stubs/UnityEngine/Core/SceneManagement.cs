@@ -14,16 +14,7 @@ namespace UnityEngine.SceneManagement
         public int handle { get { return m_Handle; } }
         public string name { get { return IsValid() ? names[m_Handle - 1] : null; } set { if (IsValid()) names[m_Handle - 1] = value; } }
         public string path { get { return "Assets/Scenes/" + name + ".unity"; } }
-        public int buildIndex { get { return m_Handle - 1; } }
-        public bool isLoaded { get { return IsValid(); } }
-        public int rootCount { get { return GetRootGameObjects().Length; } }
         public bool IsValid() { return m_Handle > 0 && m_Handle <= names.Count; }
-        public GameObject[] GetRootGameObjects()
-        {
-            var roots = new List<GameObject>();
-            foreach (GameObject go in GameObject.SceneObjects()) if (go.transform.parent == null) roots.Add(go);
-            return roots.ToArray();
-        }
         public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
         public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
         public override bool Equals(object o) { return o is Scene s && s == this; }
@@ -34,10 +25,7 @@ namespace UnityEngine.SceneManagement
     {
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
-        public static int sceneCount { get { return 1; } }
         public static Scene GetActiveScene() { return new Scene(1); }
-        public static Scene GetSceneAt(int index) { return new Scene(index + 1); }
 
         // What the engine does after it has loaded the first scene (called by the start).
         public static void RaiseSceneLoaded(string name)

@@ -1,5 +1,4 @@
 // Part of the stand-in for the Unity engine: Transform, the hierarchy and its local/world space.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -35,7 +34,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return GetLocalPosition(); } set { SetLocalPosition(value); hasChanged = true; } }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; hasChanged = true; } }
         public Vector3 localScale { get { return scale; } set { scale = value; hasChanged = true; } }
-        public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public bool hasChanged { get; set; }
 
         public Vector3 position
@@ -48,11 +46,9 @@ namespace UnityEngine
             get { return parentTransform != null ? parentTransform.rotation * localRot : localRot; }
             set { localRotation = parentTransform != null ? Quaternion.Inverse(parentTransform.rotation) * value : value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentTransform != null ? Vector3.Scale(parentTransform.lossyScale, scale) : scale; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -67,25 +63,7 @@ namespace UnityEngine
             return new Vector3(Div(q.x, scale.x), Div(q.y, scale.y), Div(q.z, scale.z));
         }
         public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-        public Vector3 TransformVector(Vector3 v) { return TransformPoint(v) - TransformPoint(Vector3.zero); }
-        public Vector3 InverseTransformVector(Vector3 v) { return InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero); }
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
-
-        public Matrix4x4 localToWorldMatrix { get { Matrix4x4 m = Matrix4x4.TRS(localPosition, localRot, scale); return parentTransform != null ? parentTransform.localToWorldMatrix * m : m; } }
-        public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
-
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-        public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.World ? translation : TransformDirection(translation); }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = localRot * q; else rotation = q * rotation;
-        }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void LookAt(Transform target) { }
 
         // ---- hierarchy ----
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
@@ -118,11 +96,6 @@ namespace UnityEngine
             EngineLoop.ParentChanged(this, old);
         }
 
-        public int GetSiblingIndex()
-        {
-            if (parentTransform != null) return parentTransform.children.IndexOf(this);
-            return Array.IndexOf(SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects(), gameObject);
-        }
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null) return;
@@ -132,7 +105,6 @@ namespace UnityEngine
         }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
 
         // Transform.Find walks the path through children, inactive ones included.
         public Transform Find(string n)
@@ -148,7 +120,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) { return Find(n); }
         internal Transform FindActiveChild(string n)
         {
             foreach (Transform c in children) if (c.name == n && c.gameObject.activeInHierarchy) return c;

@@ -29,15 +29,7 @@ namespace UnityEngine
 
         public RenderMode renderMode;
         public bool pixelPerfect;
-        public bool overridePixelPerfect;
-        public bool overrideSorting;
-        public int sortingOrder;
-        public int sortingLayerID;
-        public string sortingLayerName = "Default";
-        public int targetDisplay;
-        public float planeDistance = 100f;
         public float referencePixelsPerUnit = 100f;
-        public Camera worldCamera;
 
         public float scaleFactor
         {
@@ -94,7 +86,5 @@ namespace UnityEngine
     {
         public float alpha = 1f;
         public bool interactable = true;
-        public bool blocksRaycasts = true;
-        public bool ignoreParentGroups;
     }
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
         private Material m_Material;
         private Color m_Color = Color.white;
 
-        public bool cull { get; set; }
-        public int materialCount => m_Material != null ? 1 : 0;
         public Texture texture { get; private set; }
         public Texture alphaTexture { get; private set; }
 
@@ -16,12 +14,8 @@ namespace UnityEngine
         public Mesh GetMesh() { return m_Mesh; }
         public void Clear() { m_Mesh = null; }
         public void SetMaterial(Material material, Texture texture) { m_Material = material; this.texture = texture; }
-        public Material GetMaterial() { return m_Material; }
-        public void SetTexture(Texture texture) { this.texture = texture; }
         public void SetAlphaTexture(Texture texture) { alphaTexture = texture; }
-        public void SetColor(Color color) { m_Color = color; }
         public Color GetColor() { return m_Color; }
         public void SetAlpha(float alpha) { m_Color.a = alpha; }
-        public float GetAlpha() { return m_Color.a; }
     }
 }

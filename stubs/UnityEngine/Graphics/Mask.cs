@@ -17,8 +17,6 @@ namespace UnityEngine.UI
 
         public RectTransform rectTransform => GetComponent<RectTransform>();
         public Graphic graphic => GetComponent<Graphic>();
-
-        public virtual bool MaskEnabled() { return IsActive() && graphic != null; }
     }
 
     [DisallowMultipleComponent]

@@ -27,7 +27,6 @@ namespace UnityEngine
             foreach (var kv in source.m_Floats) m_Floats[kv.Key] = kv.Value;
         }
 
-        public bool HasProperty(string name) { return m_Floats.ContainsKey(name); }
         public void SetFloat(string name, float value) { m_Floats[name] = value; }
         public float GetFloat(string name) { float v; return m_Floats.TryGetValue(name, out v) ? v : 0f; }
         public void SetInt(string name, int value) { m_Floats[name] = value; }

@@ -8,8 +8,6 @@ namespace UnityEngine
         internal readonly List<UIVertex> uiVerts = new List<UIVertex>();
         internal readonly List<int> uiIndices = new List<int>();
 
-        public int vertexCount => uiVerts.Count;
-
         public Vector3[] vertices
         {
             get { var r = new Vector3[uiVerts.Count]; for (int i = 0; i < r.Length; i++) r[i] = uiVerts[i].position; return r; }

@@ -57,12 +57,6 @@ namespace UnityEngine.UI
             set { m_EffectDistance = value; if (graphic != null) graphic.SetVerticesDirty(); }
         }
 
-        public bool useGraphicAlpha
-        {
-            get { return m_UseGraphicAlpha; }
-            set { m_UseGraphicAlpha = value; if (graphic != null) graphic.SetVerticesDirty(); }
-        }
-
         /// <summary>Turns verts[start, end) into the shadow and appends the untouched vertices after it.</summary>
         protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)
         {

@@ -31,7 +31,6 @@ namespace UnityEngine
         public HorizontalWrapMode horizontalOverflow;
         public Vector2 generationExtents;
         public Vector2 pivot;
-        public bool generateOutOfBounds;
     }
 
     /// <summary>
@@ -45,14 +44,10 @@ namespace UnityEngine
         private readonly List<UIVertex> m_Verts = new List<UIVertex>();
 
         public TextGenerator() { }
-        public TextGenerator(int initialCapacity) { }
 
         public IList<UIVertex> verts => m_Verts;
-        public int vertexCount => m_Verts.Count;
         public int characterCount { get; private set; }
         public int lineCount { get; private set; }
-
-        public void Invalidate() { m_Verts.Clear(); }
 
         public bool PopulateWithErrors(string str, TextGenerationSettings settings, GameObject context)
         {

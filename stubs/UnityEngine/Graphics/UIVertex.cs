@@ -9,8 +9,6 @@ namespace UnityEngine
         public Color32 color;
         public Vector2 uv0;
         public Vector2 uv1;
-        public Vector2 uv2;
-        public Vector2 uv3;
 
         public static UIVertex simpleVert = new UIVertex
         {

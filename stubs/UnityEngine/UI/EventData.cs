@@ -29,33 +29,17 @@ namespace UnityEngine.EventSystems
         public bool used { get; private set; }
         public void Use() { used = true; }
         public void Reset() { used = false; }
-        public GameObject selectedObject
-        {
-            get { return m_EventSystem != null ? m_EventSystem.currentSelectedGameObject : null; }
-            set { m_EventSystem.SetSelectedGameObject(value, this); }
-        }
     }
 
     public partial class PointerEventData : BaseEventData
     {
         public enum InputButton { Left = 0, Right = 1, Middle = 2 }
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public int pointerId;
         public InputButton button;
         public Vector2 position;
         public Vector2 delta;
-        public Vector2 pressPosition;
-        public Vector2 scrollDelta;
-        public int clickCount;
-        public float clickTime;
-        public bool dragging;
-        public bool eligibleForClick;
-        public GameObject pointerEnter;
         public GameObject pointerPress;
-        public GameObject rawPointerPress;
-        public GameObject pointerDrag;
         public RaycastResult pointerCurrentRaycast;
-        public RaycastResult pointerPressRaycast;
     }
 
     public enum MoveDirection { Left, Up, Right, Down, None }
@@ -63,7 +47,6 @@ namespace UnityEngine.EventSystems
     public partial class AxisEventData : BaseEventData
     {
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 moveVector;
         public MoveDirection moveDir;
     }
 
@@ -74,9 +57,6 @@ namespace UnityEngine.EventSystems
         public float distance;
         public int depth;
         public int index;
-        public Vector3 worldPosition;
-        public Vector2 screenPosition;
-        public bool isValid { get { return module != null && gameObject != null; } }
         public void Clear() { this = default(RaycastResult); }
     }
 

@@ -22,17 +22,6 @@ namespace UnityEngine.UI
         private static readonly List<ICanvasElement> s_Layout = new List<ICanvasElement>();
         private static readonly List<ICanvasElement> s_Graphic = new List<ICanvasElement>();
 
-        public static bool RegisterCanvasElementForLayoutRebuild(ICanvasElement element) { return Queue(s_Layout, element); }
-        public static bool RegisterCanvasElementForGraphicRebuild(ICanvasElement element) { return Queue(s_Graphic, element); }
-        public static void UnRegisterCanvasElementForRebuild(ICanvasElement element) { s_Layout.Remove(element); s_Graphic.Remove(element); }
-
-        private static bool Queue(List<ICanvasElement> queue, ICanvasElement element)
-        {
-            if (element == null || queue.Contains(element)) return false;
-            queue.Add(element);
-            return true;
-        }
-
         public static void PerformUpdate()
         {
             Run(s_Layout, CanvasUpdate.Prelayout, CanvasUpdate.PostLayout, e => e.LayoutComplete());
@@ -129,7 +118,6 @@ namespace UnityEngine.UI
         public enum FitMode { Unconstrained, MinSize, PreferredSize }
         [SerializeField] protected FitMode m_HorizontalFit;
         [SerializeField] protected FitMode m_VerticalFit;
-        public FitMode horizontalFit { get { return m_HorizontalFit; } set { m_HorizontalFit = value; } }
         public FitMode verticalFit { get { return m_VerticalFit; } set { m_VerticalFit = value; } }
 
         public virtual void SetLayoutHorizontal() { Fit(true, m_HorizontalFit); }

@@ -119,8 +119,6 @@ namespace UnityEngine.UI
         [SerializeField] private float m_MaxValue = 1f;
         [SerializeField] private float m_Value;
         public SliderEvent onValueChanged = new SliderEvent();
-        public float minValue { get { return m_MinValue; } set { m_MinValue = value; } }
-        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; } }
 
         public float value
         {
@@ -160,9 +158,7 @@ namespace UnityEngine.UI
         public class SubmitEvent : UnityEvent<string> { }
         public class OnChangeEvent : UnityEvent<string> { }
         [SerializeField] private string m_Text = string.Empty;
-        public SubmitEvent onEndEdit = new SubmitEvent();
         public OnChangeEvent onValueChanged = new OnChangeEvent();
-        public OnValidateInput onValidateInput;
 
         public string text
         {
@@ -187,7 +183,6 @@ namespace UnityEngine.UI
             public Sprite image;
             public OptionData() { }
             public OptionData(string text) { this.text = text; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
         }
 
         [SerializeField] private List<OptionData> m_Options = new List<OptionData>();
