@@ -113,10 +113,18 @@ namespace Hall.Tests.Plat
 			Assert.Equal("2", fields["net"]);
 			Assert.Equal(UserInfo.UUID, fields["uuid"]);
 
-			// account setters are dropped until an account is set
+			// account setters that Lua calls on the singleton are dropped until Lua sets an account
+			CodeBundle.NewScene();
 			TalkingDataLog.Clear();
-			TalkingDataManager.Instance.SetAccountName("n");
-			Assert.Empty(TalkingDataLog.Calls);
+			LuaManager lua = CodeBundle.Start(@"
+				local td = ETModel.TalkingDataManager.Instance
+				function Main() td:SetAccountName('n') end
+				function Account() td:SetAccount('u1') td:SetAccountName('n') end");
+			Assert.DoesNotContain(TalkingDataLog.Calls, c => c.Api.StartsWith("TDGAAccount"));
+			lua.Lua.DoString("Account()");
+			Assert.Equal(new[] { "TDGAAccount.SetAccount[\"u1\"]", "TDGAAccount.SetAccountName[\"u1\",\"n\"]" },
+				TalkingDataLog.Calls.Where(c => c.Api.StartsWith("TDGAAccount")).Select(c => c.ToString()));
+			Game.Close();
 		}
 
 		[Fact]
