@@ -12,9 +12,7 @@ namespace Hall.Tests.Dlg
 		{
 			EngineLoop.Reset();
 			AndroidPhone.Reset();
-			Assert.NotNull(Game.Scene);
-			Game.Close();
-			Game.EventSystem.Add(DLLType.Model, typeof(Game).Assembly);
+			CodeBundle.NewScene();
 			Game.Scene.AddComponent<ResourcesComponent>();
 			Game.Scene.AddComponent<UIComponent>();
 			HelperConfig.ClearConfig();

@@ -22,14 +22,9 @@ namespace Hall.Tests.Lua
 
 		public LuaManagerTests()
 		{
-			// a fresh scene and event system whatever an earlier test left
-			Game.Scene.Dispose();
-			Game.Close();
-			Game.EventSystem.Add(DLLType.Model, typeof(LuaManager).Assembly);
+			CodeBundle.NewScene();
 			Game.EventSystem.Add(DLLType.Hotfix, typeof(LuaManagerTests).Assembly);
 			LuaLoadFailureProbe.Last = null;
-			Directory.CreateDirectory(PathHelper.AppResPersistentPath);
-			File.Delete(bundle);
 		}
 
 		public void Dispose()

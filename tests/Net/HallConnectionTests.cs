@@ -27,9 +27,7 @@ namespace Hall.Tests.Net
 		public HallConnectionTests()
 		{
 			EngineLoop.Reset();
-			_ = Game.Scene;
-			Game.Close();
-			Game.EventSystem.Add(DLLType.Model, typeof(Session).Assembly);
+			CodeBundle.NewScene();
 			Game.Scene.AddComponent<NetOuterComponent>();
 			Game.Scene.AddComponent<DispatherLuaMessageComponent>();
 			new GameObject("NetMsgDispatcher").AddComponent<NetMsgDispatcher>();

@@ -18,9 +18,7 @@ namespace Hall.Tests.Plat
 			EngineLoop.Reset();
 			ResourcePools.Instance.ClearPools();
 			EngineLoop.Tick();
-			Game.Scene.ToString();
-			Game.Close();
-			Game.EventSystem.Add(DLLType.Model, typeof(ResourcesComponent).Assembly);
+			CodeBundle.NewScene();
 			Game.Scene.AddComponent<ResourcesComponent>();
 			audio.Stop();
 			audio.IsBgMusicMute = false;
