@@ -14,6 +14,7 @@ public static class LuaBinder
 		FlexibleUIButtonWrap.Register(L);
 		LrhTextOutLineWrap.Register(L);
 		ResourcePoolsWrap.Register(L);
+		UniWebViewMessageWrap.Register(L);
 		VersionSettingWrap.Register(L);
 		L.BeginModule("FlexibleUIButton");
 		FlexibleUIButton_ButtonTypeWrap.Register(L);

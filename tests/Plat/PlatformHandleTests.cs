@@ -160,12 +160,12 @@ namespace Hall.Tests.Plat
 		{
 			string root = "http://127.0.0.1:" + proxied.Server.Port;
 			Start($@"
-				results, messages = {{}}, 0
+				results, messages = {{}}, {{}}
 				local function Loaded(ok, status, text) results[#results + 1] = tostring(ok) .. '|' .. status .. '|' .. text end
-				function Main() ETModel.HelperWebView.Show('{root}/page.html', nil, Loaded, function(m) messages = messages + 1 end) end
+				function Main() ETModel.HelperWebView.Show('{root}/page.html', nil, Loaded, function(m) messages[#messages + 1] = m.RawMessage end) end
 				function ShowMissing() ETModel.HelperWebView.Show('{root}/none.html', nil, Loaded) end
 				function ShowBad() ETModel.HelperWebView.Show('http://', nil, Loaded) end
-				function SendClose() ETModel.HelperWebView.Show('uniwebview://close?x=1', nil, nil, function(m) messages = messages + 1 end) end
+				function SendClose() ETModel.HelperWebView.Show('uniwebview://close?x=1', nil, nil, function(m) messages[#messages + 1] = m.RawMessage end) end
 				function Close() ETModel.HelperWebView.Close() return ETModel.HelperWebView.IsShow end");
 			Assert.True(EngineLoop.RunUntil(() => (long)lua.Get("#results") == 1));
 			Assert.Equal("true|200|" + root + "/page.html", lua.Get("results[1]"));
@@ -180,7 +180,8 @@ namespace Hall.Tests.Plat
 			Assert.StartsWith("false|", (string)lua.Get("results[3]"));
 			lua.Lua.DoString("SendClose()");
 			EngineLoop.Tick();
-			Assert.Equal(1L, lua.Get("messages"));
+			Assert.Equal(1L, lua.Get("#messages"));
+			Assert.Equal("uniwebview://close?x=1", lua.Get("messages[1]"));
 
 			Assert.Equal(false, lua.Get("Close()"));
 			EngineLoop.Tick();
