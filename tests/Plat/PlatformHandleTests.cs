@@ -162,10 +162,11 @@ namespace Hall.Tests.Plat
 			Start($@"
 				results, messages = {{}}, {{}}
 				local function Loaded(ok, status, text) results[#results + 1] = tostring(ok) .. '|' .. status .. '|' .. text end
-				function Main() ETModel.HelperWebView.Show('{root}/page.html', nil, Loaded, function(m) messages[#messages + 1] = m.RawMessage end) end
+				local function Heard(m) messages[#messages + 1] = m.RawMessage end
+				function Main() ETModel.HelperWebView.Show('{root}/page.html', nil, Loaded, Heard) end
 				function ShowMissing() ETModel.HelperWebView.Show('{root}/none.html', nil, Loaded) end
 				function ShowBad() ETModel.HelperWebView.Show('http://', nil, Loaded) end
-				function SendClose() ETModel.HelperWebView.Show('uniwebview://close?x=1', nil, nil, function(m) messages[#messages + 1] = m.RawMessage end) end
+				function SendClose() ETModel.HelperWebView.Show('uniwebview://close?x=1', nil, nil, Heard) end
 				function Close() ETModel.HelperWebView.Close() return ETModel.HelperWebView.IsShow end");
 			Assert.True(EngineLoop.RunUntil(() => (long)lua.Get("#results") == 1));
 			Assert.Equal("true|200|" + root + "/page.html", lua.Get("results[1]"));
