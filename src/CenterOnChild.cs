@@ -176,9 +176,9 @@ public abstract class CenterOnChild : MonoBehaviour, IEndDragHandler, IDragHandl
 		
 		float cellPosition = disWidth;
 		
-		// Adds one entry per active child among the first childCount - 1, so inactive children
+		// Adds one entry per active child after the first, so inactive children
 		// leave no gap.
-		for (int i = 0; i < _container.transform.childCount - 1; i++)
+		for (int i = 1; i < _container.transform.childCount; i++)
 		{
 			if (_container.transform.childCount <= i)
 			{

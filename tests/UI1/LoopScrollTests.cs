@@ -181,6 +181,15 @@ namespace Hall.Tests.UI1
 			Assert.Equal(new[] { "item4 3/4" }, centred);
 			Assert.Equal(-460f, content.localPosition.x, 2);
 			Assert.False(snap.Centering);
+
+			// with the last item inactive too, the far end is item3's place, not an empty one beyond it
+			content.GetChild(4).gameObject.SetActive(false);
+			snap.Start();
+			centred.Clear();
+			Drag(view, new Vector2(-250, 0), true);
+			EngineLoop.RunFrames(2);
+			Assert.Equal(new[] { "item3 2/3" }, centred);
+			Assert.Equal(-240f, content.localPosition.x, 2);
 		}
 
 		[Fact]
