@@ -58,7 +58,7 @@ namespace ETModel
             assetName = UtilString.ConvertToLower(assetName);
             if (Define.IsAsync)
             {
-                if (this.resourceCache.ContainsKey(assetName))
+                if (this.resourceCache.ContainsKey(assetName) && this.resourceCache[assetName] is T)
                 {
                     return (T)this.resourceCache[assetName];
                 }
