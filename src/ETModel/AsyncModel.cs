@@ -149,10 +149,17 @@ namespace ETModel
                 QueueItem item = m_CurrentActions[i];
                 // A callback queued with a null para is cast to Action, so an Action<object>
                 // submitted with para null throws InvalidCastException here.
-                if (item.para != null)
-                    ((Action<object>) (item.action))(item.para);
-                else
-                    ((Action) (item.action))();
+                try
+                {
+                    if (item.para != null)
+                        ((Action<object>) (item.action))(item.para);
+                    else
+                        ((Action) (item.action))();
+                }
+                catch (System.Exception ex)
+                {
+                    Log.Error(ex + " RunCallBackOnMainThread action exp \n" + ex.StackTrace);
+                }
             }
 
             List<DelayedQueueItem> delayed = Singleton<AsyncModel>.Instance._delayed;
@@ -181,10 +188,17 @@ namespace ETModel
             for (int i = 0; i < m_CurrentDelayed.Count; i++)
             {
                 var item = m_CurrentDelayed[i];
-                if (item.para != null)
-                    ((Action<object>) (item.action))(item.para);
-                else
-                    ((Action) (item.action))();
+                try
+                {
+                    if (item.para != null)
+                        ((Action<object>) (item.action))(item.para);
+                    else
+                        ((Action) (item.action))();
+                }
+                catch (System.Exception ex)
+                {
+                    Log.Error(ex + " RunCallBackOnMainThread delayed action exp \n" + ex.StackTrace);
+                }
             }
         }
 

@@ -34,6 +34,13 @@ namespace Hall.Tests.Core
 				Thread.Sleep(1);
 			}
 			Assert.InRange(ranAt, 50, 5000);
+
+			// a callback that throws does not cost the ones queued after it
+			bool after = false;
+			AsyncModel.Instance.SubmitTaskToMainThread(() => throw new System.InvalidOperationException("callback"));
+			AsyncModel.Instance.SubmitTaskToMainThread(() => after = true);
+			AsyncModel.Instance.RunCallBackOnMainThread();
+			Assert.True(after);
 		}
 
 		[Fact]
