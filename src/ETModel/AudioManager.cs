@@ -165,8 +165,14 @@ namespace ETModel
             };
             controller.Play(audioName, clip, soundType, volume, loop);
 
-            // A key already in the dictionary is overwritten without stopping its previous
-            // controller.
+            // A key already in the dictionary has its previous controller stopped and returned
+            // to the pool before the entry is overwritten.
+            AudioController previous;
+            if (mAudioDic.TryGetValue(audioName, out previous) && previous != null && previous != controller && previous.AudioName == audioName)
+            {
+                previous.Stop();
+                ReleaseAudioPrefab(previous, false);
+            }
             mAudioDic[audioName] = controller;
             return controller;
         }
@@ -278,6 +284,10 @@ namespace ETModel
                 // ReleaseAudioPrefab is called with the default empty name, so it removes nothing
                 // from the dictionary during this loop.
                 ReleaseAudioPrefab(tIter.Current.Value);
+                if (tIter.Current.Value == music)
+                {
+                    music = null;
+                }
                 mNeedStopAudioDic[tIter.Current.Value.AudioName] = true;
             }
             mAudioDic.Clear();
@@ -310,6 +320,10 @@ namespace ETModel
                 {
                     tIter.Current.Value.Stop();
                     ReleaseAudioPrefab(tIter.Current.Value);
+                    if (tIter.Current.Value == music)
+                    {
+                        music = null;
+                    }
                     mNeedStopAudioDic[tIter.Current.Value.AudioName] = true;
                     mNeedDeleteAudioList.Add(tIter.Current.Value.AudioName);
                 }

@@ -59,6 +59,14 @@ namespace Hall.Tests.Plat
 			EngineLoop.Tick();
 			Assert.Same(source, Playing("dialog_pop"));
 
+			// a looping effect played again replaces its earlier player, so one stop ends it
+			audio.Play("btn_press", SoundType.EFFECT, "", true);
+			EngineLoop.Tick();
+			audio.Play("btn_press", SoundType.EFFECT, "", true);
+			EngineLoop.Tick();
+			audio.StopLoop();
+			Assert.Null(Playing("btn_press"));
+
 			// stopping everything returns that player to the pool once, not once per sound it played
 			audio.Stop();
 			Assert.NotSame(ResourcePools.Instance.GetObjectFromPool("Audio", "Prefabs/UISlots/"), ResourcePools.Instance.GetObjectFromPool("Audio", "Prefabs/UISlots/"));
