@@ -117,13 +117,18 @@ namespace ETModel
         /// <param name="path"></param>
         public static void SaveJson<T>(T Struct, string path) where T : class
         {
+            string json = HelperJson.ToJson(Struct);
+            if (string.IsNullOrEmpty(json))
+            {
+                return;
+            }
             // The old file is removed first so a shorter new payload leaves no leftover bytes from
             // the previous contents.
             if (File.Exists(path))
             {
                 File.Delete(path);
             }
-            if (!Directory.Exists(Path.GetDirectoryName(path)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(path)) && !Directory.Exists(Path.GetDirectoryName(path)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
             }
@@ -131,7 +136,7 @@ namespace ETModel
             // stream open until it is collected.
             Stream s = new FileStream(path, FileMode.OpenOrCreate);
             StreamWriter w = new StreamWriter(s);
-            w.Write(HelperJson.ToJson(Struct));
+            w.Write(json);
             w.Flush();
             w.Close();
             s.Close();
@@ -162,12 +167,16 @@ namespace ETModel
         public static string JSONObjectToString(string data)
         {
             // With no comma IndexOf returns -1, so Substring(0) keeps the whole string; for
-            // "[1,{...}]" the result is "{...}" after every ']' is removed, including any inside
-            // the object.
+            // "[1,{...}]" the result is "{...}" after the trailing ']' is removed; any inside
+            // the object are kept.
             int index = data.IndexOf(',');
 
             var ret = data.Substring(index + 1);
-            ret = ret.Replace(@"]", "");
+            ret = ret.TrimEnd();
+            if (ret.EndsWith("]"))
+            {
+                ret = ret.Substring(0, ret.Length - 1);
+            }
             return ret;
         }
 
@@ -179,19 +188,23 @@ namespace ETModel
         /// <param name="path"></param>
         public static void SaveEncyptJson<T>(T Struct, string path) where T : class
         {
+            string json = HelperJson.EncyptToJson(Struct);
+            if (string.IsNullOrEmpty(json))
+            {
+                return;
+            }
             if (File.Exists(path))
             {
                 File.Delete(path);
             }
-            if (!Directory.Exists(Path.GetDirectoryName(path)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(path)) && !Directory.Exists(Path.GetDirectoryName(path)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
             }
-            // Same order as SaveJson: delete, ensure the folder exists, then write, here with the
-            // encrypted text.
+            // Same order as SaveJson: encrypt, delete, ensure the folder exists, then write.
             Stream s = new FileStream(path, FileMode.OpenOrCreate);
             StreamWriter w = new StreamWriter(s);
-            w.Write(HelperJson.EncyptToJson(Struct));
+            w.Write(json);
             w.Flush();
             w.Close();
             s.Close();
