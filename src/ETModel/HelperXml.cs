@@ -53,19 +53,25 @@ namespace ETModel
         public void Save<T>(T Struct, string path) where T : class
         {
             // FileMode.OpenOrCreate does not truncate, so the old file is removed first; otherwise
-            // a shorter text would leave the tail of the old one behind. The old file is gone
-            // before serializing, so a failed serialization leaves only what Serializer returned.
+            // a shorter text would leave the tail of the old one behind. Serialization runs first,
+            // so a failed serialization returns before the old file is touched.
+            string text = Serializer(typeof(T), Struct);
+            if (text == null)
+            {
+                return;
+            }
             if (File.Exists(path))
             {
                 File.Delete(path);
             }
-            if (!Directory.Exists(Path.GetDirectoryName(path)))
+            string dir = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                Directory.CreateDirectory(dir);
             }
             var fStream = new FileStream(path, FileMode.OpenOrCreate);
             var sr = new StreamWriter(fStream);
-            sr.Write(Serializer(typeof(T), Struct));
+            sr.Write(text);
             sr.Flush();
             sr.Close();
             fStream.Close();
@@ -130,9 +136,10 @@ namespace ETModel
             }
             catch (Exception ex)
             {
-                // Only logs; the method still returns whatever was written so far, possibly an
-                // empty string.
+                // Only logs and returns null, so a partial text is never handed on.
                 Log.Exp("xml.Serialize fail", ex);
+                Stream.Dispose();
+                return null;
             }
             // Rewind, since writing left the position at the end.
             Stream.Position = 0;
