@@ -96,6 +96,7 @@ namespace ETModel
                 case HttpDownloadResult.MD5Fail:
                 case HttpDownloadResult.WebNotFound:
                 case HttpDownloadResult.WebException:
+                case HttpDownloadResult.ConnectionTimeOut:
                     Log.Info(string.Format("DownloadAppFail:{0}", result)); //下载失败了
                     // The retry tag is the response code and the numeric result kind joined by an
                     // underscore.
