@@ -164,9 +164,10 @@ namespace ETModel
         void Awake()
         {
             // Existing child images are treated as already drawn so the first update reuses them;
-            // this also picks up an Image on this object itself.
+            // an Image on this object itself is left out.
             Image[] gos = transform.GetComponentsInChildren<Image>();
             mGameObjects.AddRange(gos);
+            mGameObjects.RemoveAll(img => img.gameObject == gameObject);
         }
 
         void Update()
