@@ -418,7 +418,7 @@ namespace ETModel
             // Repeated string concatenation; cost grows quadratically with the number of
             // characters.
             string str      = "";
-            string[] strArr = unicode.Split('u');
+            string[] strArr = unicode.Split(new[] {"\\u"}, StringSplitOptions.None);
             for (int i = 1; i < strArr.Length; i++)
             {
                 int num = int.Parse(strArr[i], System.Globalization.NumberStyles.HexNumber);
