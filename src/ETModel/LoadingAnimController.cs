@@ -33,6 +33,7 @@ namespace ETModel
                 {
                     m_SkeletonGraphic.startingAnimation = "in";
                     m_SkeletonGraphic.startingLoop = false;
+                    m_SkeletonGraphic.AnimationState.SetAnimation(0, "in", false);
                     // Remove before add so a repeated call never registers the handler twice.
                     m_SkeletonGraphic.AnimationState.Complete -= SkeletonOnComplete;
                     m_SkeletonGraphic.AnimationState.Complete += SkeletonOnComplete;
