@@ -64,7 +64,10 @@ namespace ETModel
 
         public static void Clear()
         {
-            NetMsgQueue.MsgQueue.Clear();
+            lock (NetMsgQueue.MsgQueue)
+            {
+                NetMsgQueue.MsgQueue.Clear();
+            }
         }
 
         public static int Count
@@ -102,7 +105,7 @@ namespace ETModel
         public void Stop()
         {
             StopHandle = true;
-            MsgQueue.Clear();
+            Clear();
         }
 
         ~NetMsgQueue()
