@@ -41,11 +41,11 @@ namespace ETModel
                 return;
             }
 
-            // For example, 300x200 with a 150x150 limit gives scale 2 and size 150x100. Taller
-            // icons use the height ratio instead.
+            // For example, 300x200 with a 150x150 limit gives scale 2 and size 150x100.
+            // The larger of the width and height ratios is used so both sides fit.
             float scale = width / limitVe.x;
 
-            if (width < height)
+            if (height / limitVe.y > scale)
             {
                 scale = height / limitVe.y;
             }

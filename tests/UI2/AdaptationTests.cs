@@ -147,6 +147,11 @@ namespace Hall.Tests.UI2
 			image.sprite = Sprite(200, 400);
 			adjuster.Adjust();
 			Assert.Equal(new Vector2(75, 150), image.rectTransform.rect.size);
+
+			// a wide limit that the height exceeds scales by the height
+			image.sprite = Sprite(300, 200);
+			adjuster.AdjustWithLimitParam(new Vector2(400, 100));
+			Assert.Equal(new Vector2(150, 100), image.rectTransform.rect.size);
 		}
 	}
 }
