@@ -395,8 +395,8 @@ namespace ETModel
         /// </summary>
         public void OnChargeRequest(string orderId, string iapId, double currencyAmount, double virtualCurrencyAmount, string paymentType)
         {
-            // The currency type is always sent as "CH", whatever the payment.
-            TDGAVirtualCurrency.OnChargeRequest(orderId, iapId, currencyAmount, "CH", virtualCurrencyAmount, paymentType);
+            // The currency type is always sent as "CNY", whatever the payment.
+            TDGAVirtualCurrency.OnChargeRequest(orderId, iapId, currencyAmount, "CNY", virtualCurrencyAmount, paymentType);
         }
 
         /// <summary>
