@@ -85,7 +85,7 @@ namespace ETModel
             {
                 if (ShowQueue.Count > 0)
                 {
-                    ShowQueue.RemoveAt(0);
+                    ShowQueue.Remove(toast);
                 }
             });
 
@@ -212,6 +212,7 @@ namespace ETModel
                 RectTransform root = UIViewManager.Instance.GetPanelRoot();
                 if (root == null)
                 {
+                    Destroy(go);
                     return null;
                 }
 

@@ -30,6 +30,15 @@ namespace Hall.Tests.Dlg
 			Assert.True(second != null);
 			Assert.True(EngineLoop.RunUntil(() => second == null, 5));
 			Assert.Empty(ToastCheck.Singleton.ShowQueue);
+
+			// a newer toast that ends first leaves the older one tracked
+			ToastMgr.Show("third", 0.2f, 3f);
+			EngineLoop.RunFrames(2);
+			ToastMgr.Show("fourth", 0.2f, 0.5f);
+			EngineLoop.RunFrames(30);
+			Toast third = panels.GetComponentsInChildren<Toast>().Single(t => t.m_Text.text == "third");
+			Assert.True(EngineLoop.RunUntil(() => ToastCheck.Singleton.ShowQueue.Count == 1, 5));
+			Assert.Same(third, ToastCheck.Singleton.ShowQueue.Single());
 		}
 
 		[Fact]
