@@ -98,6 +98,7 @@ namespace ETModel
             this.mRightBtn.onClick.Add(() =>
             {
                 Log.Info($"ConfirmView|ClickBtnRight| mOnRightAction == null ? {mOnRightAction == null}");
+                HelperTimer.Kill(mTimer);
                 CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.TIP, BuryingID.EM_ViewId.CONFIRMVIEW, BuryingID.EM_ButtonId.CONFIRMVIEW_click_right);
 
                 // mAutoClose comes from the right button's CloseViewBeforeHandler and never from
