@@ -67,9 +67,8 @@ public static class UtilAtlas
             Log.Error("ETModel|SetSpriteName ERROR ： image is null !!!!");
             return "";
         }
-        // This returns the name of the sprite's texture, which for an atlas sprite is the atlas
-        // texture, not the sprite name.
-        return image.sprite.texture.name;
+        // This returns the sprite's own name, which stays distinct for sprites packed into one atlas.
+        return image.sprite.name;
     }
 
     public static Sprite GetSprite(string name, string atlas, string path = "")
