@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using LuaInterface;
 
 /// <summary>
-/// What DelegateFactory.cs and DelegateFactory.2.cs leave out: the factory tables, creation of
-/// Lua-backed delegates, the wrapper classes that DelegateFactory.2.cs builds on, and the
-/// factory, check and push members of the types Register lists that DelegateFactory.2.cs lacks.
+/// What DelegateFactory.cs and DelegateFactory.Factories.cs leave out: the factory tables,
+/// creation of Lua-backed delegates, the wrapper classes that DelegateFactory.Factories.cs builds
+/// on, and the factory, check and push members of the types Register lists that
+/// DelegateFactory.Factories.cs lacks.
 /// </summary>
 public partial class DelegateFactory
 {

@@ -1,146 +1,148 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
 namespace ETModel
 {
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.IO;
-    using System.Linq;
+	public class AssetBundleManager:MonoBehaviour
+	{
+		private List<AssetBundleLoadAssetOperationFull> inProgressOperations = new List<AssetBundleLoadAssetOperationFull>();
+		public List<AssetBundleLoadOperation> inProgressBundleOperations = new List<AssetBundleLoadOperation>();
+		private AssetLoadChain loadChain;
+		private static AssetBundleManager instance;
 
-    using UnityEngine;
+		public static AssetBundleManager Instance
+		{
+			get
+			{
+				return instance;
+			}
+		}
 
-    /// <summary>
-    ///     AB加载文件开始
-    /// </summary>
-    public class AssetLoadChain
-    {
-        public AssetBundleParam param;
+		void Awake()
+		{
+			instance = this;
+		}
 
-        public Action<AssetBundleLoadAssetOperation> action;
+		void OnDestroy()
+		{
+			instance = null;
+		}
 
-        public AssetLoadChain next;
-    }
+		//资源加载
+		public AssetBundleManager LoadAsset(AssetBundleParam param, Action<AssetBundleLoadAssetOperation> action)
+		{
+			Log.Info("开始异步加载游戏资源");
+			AssetLoadChain chain = new AssetLoadChain();
+			chain.action = action;
+			param.assetBundleName = param.assetBundleName.ToLower();
+			param.assetName = param.assetName.ToLower();
+			chain.param = param;
+			chain.next = null;
 
-    public abstract class AssetBundleLoadOperation : IEnumerator
-    {
-        #region IEnumerator
 
-        public object Current => null;
+			if (instance.loadChain == null)
+			{
+				instance.loadChain = chain;
+				instance.StartCoroutine(_LoadAssetAsync(instance.loadChain));
+			}
+			else
+			{
+				instance.AddChainToTail(chain);
+			}
 
-        public bool MoveNext()
-        {
-            return !this.IsDone();
-        }
+			return instance;
+		}
+		private void AddChainToTail(AssetLoadChain chain)
+		{
+			AssetLoadChain tmpChain = loadChain;
+			while (tmpChain.next != null)
+			{
+				tmpChain = tmpChain.next;
+			}
+			tmpChain.next = chain;
+		}
+		private IEnumerator _LoadAssetAsync(AssetLoadChain chain)
+		{
+			instance.loadChain = chain;
+			AssetBundleLoadAssetOperationFull operation = null;
 
-        public void Reset()
-        {
-        }
+			LoadAssetBundle(chain.param.assetBundleName);
+			yield return null;
 
-        #endregion
+			if (operation != null && operation.IsDone())
+			{
+				if (chain.action != null)
+				{
+					chain.action((AssetBundleLoadAssetOperation)operation);
+				}
 
-        public abstract bool Update();
+				if (chain.next != null)
+				{
+					yield return instance.StartCoroutine(_LoadAssetAsync(chain.next));
+				}
+				else
+				{
+					instance.loadChain = null;
+				}
+			}
+		}
 
-        public abstract bool IsDone();
 
-        public abstract void Finish();
-    }
+		//----------
+		protected void LoadAssetBundle(string assetBundleName)
+		{
+			if (this.LoadAssetBundleInternal(assetBundleName) == false) this.LoadDependencies(assetBundleName);
+		}
+		protected bool LoadAssetBundleInternal(string assetBundleName)
+		{
+			// Check if the assetBundle has already been processed.
+			bool isAlreadyProcessed = Game.Scene.GetComponent<ResourcesComponent>().LoadAssetBundleInternal(assetBundleName);
 
-    /// <summary>
-    ///     资源操作类
-    /// </summary>
-    public abstract class AssetBundleLoadAssetOperation : AssetBundleLoadOperation
-    {
-        public abstract T GetAsset<T>() where T : UnityEngine.Object;
-    }
+			if (!isAlreadyProcessed)
+				inProgressOperations.Add(new AssetBundleLoadAssetOperationFull(assetBundleName));
+			return isAlreadyProcessed;
+		}
 
-    public class AssetBundleLoadAssetOperationFull : AssetBundleLoadAssetOperation
-    {
-        protected string assetName;
+		protected void LoadDependencies(string assetBundleName)
+		{
+			assetBundleName = Eldeto.Util.UtilString.ConvertToLower(assetBundleName);
+			string[] dependencies = AssetBundleHelper.GetSortedDependencies(assetBundleName, "game");
+			if (dependencies.Length == 0) return;
 
-        protected string downloadingError;
-
-        protected UnityEngine.AssetBundleCreateRequest request = null;
-
-        protected Type assetType;
-
-        public AssetBundleLoadAssetOperationFull(string assetName)
-        {
-            this.assetName = assetName;
-        }
-
-        public void DowloadFinish()
-        {
-            Log.Debug("异步读取文件成功, assetName:  " + assetName);
-            if (request != null)
-            {
-                ABFileInfo info = new ABFileInfo(assetName, request);
-                Game.Scene.GetComponent<ResourcesComponent>().LoadAssetAsync(info);
-            }
-        }
-
-        public override T GetAsset<T>()
-        {
-            return default(T);
-        }
-
-        public override bool Update()
-        {
-            ResourcesComponent resourcesComponent = Game.Scene.GetComponent<ResourcesComponent>();
-
-            if (resourcesComponent.LoadAssetBundleInternal(assetName))
-            {
-                Log.Debug("已经加载了,assetName：" + assetName);
-                return true;
-            }
-
-            //不存在则异步加载
-            if (request != null)
-            {
-                return request.isDone;
-            }
-
-            string path = PathHelper.AppHotfixGameResPath;
-
-            if (assetName.Contains("common"))
-            {
-                path = PathHelper.AppHotfixCommonResPath;
-            }
-
-            //当前路径
-            var assetsName = Path.Combine(path, assetName);
-            if (File.Exists(assetsName))
-            {
-                //存在该 assetbundle
-                Log.Debug("存在该 assetbundle        path:" + assetsName);
-                request = AssetBundle.LoadFromFileAsync(assetsName);
-                Log.Debug("request is null 02 ? " + (request == null));
-                return false;
-            }
-            Log.Error("不存在该 assetbundle, path:" + assetsName);
-            return true;
-        }
-
-        public override bool IsDone()
-        {
-            if (request == null)
-            {
-                return false;
-            }
-
-            return request.isDone;
-        }
-
-        public override void Finish()
-        {
-            Log.Debug("加载assetbundle|Finish1  " + assetName);
-            if (request == null || !request.isDone)
-            {
-                return;
-            }
-
-            Log.Debug("加载assetbundle|Finish2   " + assetName);
-            ABInfo abInfo = new ABInfo(assetName, request.assetBundle);
-            AssetBundleLoadedAssetOperation loadedAssetOperation = new AssetBundleLoadedAssetOperation(abInfo, null);
-            AssetBundleManager.Instance.inProgressBundleOperations.Add(loadedAssetOperation);
-        }
-    }
+			for (int i = 0; i < dependencies.Length; i++)
+			{
+				//如果依赖的也是自己，就跳过，自己单独在处理
+				if (dependencies[i] == assetBundleName)
+				{
+					continue;
+				}
+				LoadAssetBundleInternal(dependencies[i]);
+			}
+		}
+		void FinishOperation(AssetBundleLoadAssetOperationFull operation)
+		{
+			operation.DowloadFinish();
+		}
+		//-----------
+		void Update()
+		{
+			var count = 0;
+			while (count < inProgressOperations.Count)
+			{
+				var operation = inProgressOperations[count];
+				if (operation.Update())
+				{
+					inProgressOperations.RemoveAt(count);
+					FinishOperation(operation);
+				}
+				else
+				{
+					count++;
+					Log.Debug("加载中");
+				}
+			}
+		}
+	}
 }

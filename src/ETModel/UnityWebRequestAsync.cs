@@ -1,51 +1,92 @@
+using System;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.Networking;
 
 namespace ETModel
 {
-	//http标准中的错误与返回
-	public struct WebRequestResponse
+	public class UnityWebRequestAsync : Component
 	{
-		public bool success;  //是否成功
-		public long code;     //错误标准码
-		public string error;  //错误信息
-		public string extendError;                              //扩展的错误信息
-		public long extendCode;                                 //扩展的错误码
+		public UnityWebRequest Request;
+		public bool isCancel;
+		public TaskCompletionSource<WebRequestResponse> tcs;
 
-		/// <summary>
-		/// extendCode starts at 0 and extendError empty; set them after construction. error
-		/// defaults to empty.
-		/// </summary>
-		public WebRequestResponse(bool success, long code, string error = "")
+		public override void Dispose()
 		{
-			this.success = success;
-			this.code = code;
-			this.error = error;
-			this.extendCode = 0;
-			this.extendError = "";
+			if (IsDisposed)
+			{
+				return;
+			}
+
+			base.Dispose();
+
+			this.Request?.Dispose();
+			this.Request = null;
+			this.isCancel = false;
 		}
 
-		/// <summary>
-		/// The extended code and error are left out of this text.
-		/// </summary>
-		public override string ToString()
+		public float Progress
 		{
-			return $"{nameof(success)}: {success}, {nameof(code)}: {code}, {nameof(error)}: {error}";
+			get
+			{
+				// Reads 0 until DownloadAsync has created the request.
+				if (this.Request == null)
+				{
+					return 0f;
+				}
+
+				return this.Request.downloadProgress;
+			}
+		}
+
+		public ulong ByteDownloaded
+		{
+			get
+			{
+				if (this.Request == null)
+				{
+					return 0;
+				}
+
+				return this.Request.downloadedBytes;
+			}
+		}
+
+		public void Update()
+		{
+			// Cancellation is checked before completion, so a cancelled request reports failure
+			// with an empty error even if it already finished.
+			if (this.isCancel)
+			{
+				this.tcs.SetResult(new WebRequestResponse(false, Request.responseCode, ""));
+				return;
+			}
+
+			if (!this.Request.isDone)
+			{
+				return;
+			}
+
+			// Any non-empty error counts as failure, whatever the response code.
+			if (!string.IsNullOrEmpty(this.Request.error))
+			{
+				Log.Error(this.Request.error + "  " + this.Request.responseCode + "  " + this.Request.url);
+				this.tcs.SetResult(new WebRequestResponse(false, Request.responseCode, Request.error));
+				return;
+			}
+
+			this.tcs.SetResult(new WebRequestResponse(true, Request.responseCode, ""));
+		}
+
+		public Task<WebRequestResponse> DownloadAsync(string url)
+		{
+			this.tcs = new TaskCompletionSource<WebRequestResponse>();
+			// Only spaces are escaped; other characters reach UnityWebRequest unchanged.
+			url = url.Replace (" ", "%20");
+			Log.Info ("DownloadAsync: " + url);
+			this.Request = UnityWebRequest.Get(url);
+			this.Request.SendWebRequest();
+			return this.tcs.Task;
 		}
 	}
-}
-
-namespace ETModel
-{
-    [ObjectSystem]
-    public class UnityWebRequestUpdateSystem : UpdateSystem<UnityWebRequestAsync>
-    {
-        /// <summary>
-        /// Per-frame hook that hands the update to the request object.
-        /// </summary>
-        public override void Update(UnityWebRequestAsync self)
-        {
-	        self.Update();
-        }
-    }
 }
