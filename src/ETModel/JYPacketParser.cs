@@ -37,7 +37,7 @@ namespace ETModel
                     Log.Warning("Data Empty");
                     finish = true;
                 }
-                else if (this.state == ParserState.PacketSize && this.buffer.Length < 4)
+                else if (this.state == ParserState.PacketSize && this.buffer.Length < Packet.MessageHeadSize)
                 {
                     Log.Warning($"Data Not Enough, [{this.buffer.FirstIndex}, {this.buffer.LastIndex}), len={this.buffer.Length}");
                     finish = true;
@@ -47,7 +47,7 @@ namespace ETModel
                     // A header read earlier stays in msgBuffer while its body is still coming in.
                     if (this.state == ParserState.PacketSize)
                     {
-                        this.buffer.Read(msgBuffer, 0, 4);
+                        this.buffer.Read(msgBuffer, 0, Packet.MessageHeadSize);
                         // The length is 15 bits, low byte first, with the top bit of byte 1 masked
                         // off: bytes 0x10, 0x82 give 0x0210 = 528.
                         this.packetSize = (ushort)(((msgBuffer[1] & 0x7f) << 8) + msgBuffer[0]);
@@ -56,10 +56,10 @@ namespace ETModel
                     ushort tmepMsgLen = (ushort)this.packetSize;
                     byte MsgType = this.msgBuffer[2];
                     byte MsgWord = this.msgBuffer[3];
-                    int index = 4;
-                    if(tmepMsgLen > 1024)
+                    int index = Packet.MessageHeadSize;
+                    if(tmepMsgLen > Packet.MAX_MSG_LEN)
                     {
-                        Log.Error($"Invalid MsgHeadSize ! (0x{tmepMsgLen:X4} > {1024}, index=0) <TASK:GETMSGINFO:GIVEUP>");
+                        Log.Error($"Invalid MsgHeadSize ! (0x{tmepMsgLen:X4} > {Packet.MAX_MSG_LEN}, index=0) <TASK:GETMSGINFO:GIVEUP>");
                         this.state = ParserState.PacketSize;
                         finish = true;
                     }

@@ -35,20 +35,20 @@ namespace ETModel
 				switch (this.state)
 				{
                     case ParserState.PacketSize:
-                        if (this.buffer.Length < 4)
+                        if (this.buffer.Length < Packet.MessageHeadSize)
                         {
                             finish = true;
                         }
                         else
                         {
-                            this.buffer.Read(this.memoryStream.GetBuffer(), 0, 4);
+                            this.buffer.Read(this.memoryStream.GetBuffer(), 0, Packet.MessageHeadSize);
                             //按字节组装成数据
                             byte[] aTemp = this.memoryStream.GetBuffer();
                             // This uses the same 15-bit little-endian length. It includes the 4
                             // header bytes, so 4 is the smallest accepted size.
                             this.packetSize = (ushort)(((aTemp[1] & 0x7f) << 8) + aTemp[0]);
 
-                            if (this.packetSize > 1024 || this.packetSize < 4)
+                            if (this.packetSize > Packet.MAX_MSG_LEN || this.packetSize < Packet.MessageHeadSize)
                             {
                                 throw new Exception($"recv packet size error: {this.packetSize}");
                             }
@@ -57,18 +57,18 @@ namespace ETModel
 		                break;
                     case ParserState.PacketBody:
                         // A packetSize of 20 needs 16 more bytes.
-                        int sizeNeedRead = this.packetSize-4;
+                        int sizeNeedRead = this.packetSize-Packet.MessageHeadSize;
                         if (this.buffer.Length < sizeNeedRead)
                         {
                             finish = true;
                         }
                         else
                         {
-                            this.memoryStream.Seek(4, SeekOrigin.Begin);
+                            this.memoryStream.Seek(Packet.MessageHeadSize, SeekOrigin.Begin);
                             this.memoryStream.SetLength(this.packetSize);
 
                             
-                            this.buffer.Read(this.memoryStream.GetBuffer(), 4, sizeNeedRead);
+                            this.buffer.Read(this.memoryStream.GetBuffer(), Packet.MessageHeadSize, sizeNeedRead);
                             // Rewinding to 0 lets the reader see the header and body together as
                             // packetSize bytes.
                             this.memoryStream.Seek(0, SeekOrigin.Begin);
