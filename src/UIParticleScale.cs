@@ -36,7 +36,7 @@ class UIParticleScale : MonoBehaviour
         var standardHeight = 2436.0f;
         var standardRatio = standardWidth / standardHeight;
 
-        var ratio = (float)SetCanvasBounds.AdaptedWidth / (float)SetCanvasBounds.AdaptedHeight;
+        var ratio = SetCanvasBounds.AdaptedWidth / SetCanvasBounds.AdaptedHeight;
         foreach (var data in scaleDatas)
         {
             // Skips particle objects destroyed since Awake.

@@ -75,7 +75,7 @@ namespace ETModel
 			{
 				if (chain.action != null)
 				{
-					chain.action((AssetBundleLoadAssetOperation)operation);
+					chain.action(operation);
 				}
 
 				if (chain.next != null)

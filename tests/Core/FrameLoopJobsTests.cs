@@ -65,7 +65,7 @@ namespace Hall.Tests.Core
 		{
 			GameObject go = new GameObject("MessengerHelper");
 			go.AddComponent<MessengerHelper>();
-			Messenger.eventTable["core-test"] = (Action)(() => { });
+			Messenger.eventTable["core-test"] = () => { };
 			go.SetActive(false);
 			Assert.Empty(Messenger.eventTable);
 		}

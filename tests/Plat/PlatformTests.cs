@@ -47,7 +47,7 @@ namespace Hall.Tests.Plat
 		[Fact]
 		public void DeviceFactsComeFromThePhone()
 		{
-			Assert.Equal(1000, (int)ChannelSortUtil.ChannelId);
+			Assert.Equal(1000, ChannelSortUtil.ChannelId);
 			Assert.Equal(EM_Channel.solravan, ChannelSortUtil.Channel);
 			Assert.Equal("solravan", ChannelSortUtil.ChannelName);
 			Assert.Equal(EM_LoginChannel.WeChat, ChannelSortUtil.GetLoginChannel());
