@@ -147,19 +147,7 @@ namespace ETModel
             {
                 //调用方法
                 QueueItem item = m_CurrentActions[i];
-                // A callback queued with a null para is cast to Action, so an Action<object>
-                // submitted with para null throws InvalidCastException here.
-                try
-                {
-                    if (item.para != null)
-                        ((Action<object>) (item.action))(item.para);
-                    else
-                        ((Action) (item.action))();
-                }
-                catch (System.Exception ex)
-                {
-                    Log.Error(ex + " RunCallBackOnMainThread action exp \n" + ex.StackTrace);
-                }
+                RunCallBack(item.action, item.para);
             }
 
             List<DelayedQueueItem> delayed = Singleton<AsyncModel>.Instance._delayed;
@@ -188,17 +176,27 @@ namespace ETModel
             for (int i = 0; i < m_CurrentDelayed.Count; i++)
             {
                 var item = m_CurrentDelayed[i];
-                try
-                {
-                    if (item.para != null)
-                        ((Action<object>) (item.action))(item.para);
-                    else
-                        ((Action) (item.action))();
-                }
-                catch (System.Exception ex)
-                {
-                    Log.Error(ex + " RunCallBackOnMainThread delayed action exp \n" + ex.StackTrace);
-                }
+                RunCallBack(item.action, item.para);
+            }
+        }
+
+        /// <summary>
+        /// A callback that throws is logged, so the ones queued after it still run.
+        /// </summary>
+        private static void RunCallBack(object action, object para)
+        {
+            // A callback queued with a null para is cast to Action, so an Action<object>
+            // submitted with para null throws InvalidCastException here.
+            try
+            {
+                if (para != null)
+                    ((Action<object>) action)(para);
+                else
+                    ((Action) action)();
+            }
+            catch (System.Exception ex)
+            {
+                Log.Error(ex + " RunCallBackOnMainThread action exp \n" + ex.StackTrace);
             }
         }
 

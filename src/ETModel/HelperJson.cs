@@ -128,9 +128,10 @@ namespace ETModel
             {
                 File.Delete(path);
             }
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(path)) && !Directory.Exists(Path.GetDirectoryName(path)))
+            string dir = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                Directory.CreateDirectory(dir);
             }
             // The writer is closed only on the success path; an exception during Write leaves the
             // stream open until it is collected.
@@ -197,9 +198,10 @@ namespace ETModel
             {
                 File.Delete(path);
             }
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(path)) && !Directory.Exists(Path.GetDirectoryName(path)))
+            string dir = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                Directory.CreateDirectory(dir);
             }
             // Same order as SaveJson: encrypt, delete, ensure the folder exists, then write.
             Stream s = new FileStream(path, FileMode.OpenOrCreate);
