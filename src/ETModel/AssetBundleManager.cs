@@ -66,10 +66,10 @@ namespace ETModel
 		private IEnumerator _LoadAssetAsync(AssetLoadChain chain)
 		{
 			instance.loadChain = chain;
-			AssetBundleLoadAssetOperationFull operation = null;
+			AssetBundleLoadAssetOperationFull operation = new AssetBundleLoadAssetOperationFull(chain.param.assetBundleName);
 
 			LoadAssetBundle(chain.param.assetBundleName);
-			yield return null;
+			yield return operation;
 
 			if (operation != null && operation.IsDone())
 			{

@@ -119,11 +119,14 @@ namespace ETModel
             return true;
         }
 
+        /// <summary>
+        /// Without a request of its own, the operation is done once the bundle is loaded.
+        /// </summary>
         public override bool IsDone()
         {
             if (request == null)
             {
-                return false;
+                return Game.Scene.GetComponent<ResourcesComponent>().LoadAssetBundleInternal(assetName);
             }
 
             return request.isDone;

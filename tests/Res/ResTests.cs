@@ -97,5 +97,22 @@ namespace Hall.Tests.Res
 			Assert.Equal("function Main() end", Encoding.UTF8.GetString(res.LoadLua("common@code", "main", out _)));
 			Assert.NotNull(res.LoadLua("common@code", "hall.main", out _));
 		}
+
+		[Fact]
+		public void QueuedAssetLoadsCallBackInTurnAndFreeTheQueue()
+		{
+			Bundle("common", "common@config__queued", ("queued.txt", "q"));
+			ResourcesComponent res = Game.Scene.AddComponent<ResourcesComponent>();
+			AssetBundleManager manager = new GameObject("AssetBundleManager").AddComponent<AssetBundleManager>();
+			AssetBundleParam param = new AssetBundleParam { assetBundleName = "common@config__Queued", assetName = "queued" };
+			int done = 0;
+			manager.LoadAsset(param, op => done++);
+			manager.LoadAsset(param, op => done++);
+			Assert.True(EngineLoop.RunUntil(() => done == 2, 5f));
+			Assert.Contains("common@config__queued", res.DebugString());
+			manager.LoadAsset(param, op => done++);
+			Assert.True(EngineLoop.RunUntil(() => done == 3, 5f));
+			UnityEngine.Object.Destroy(manager.gameObject);
+		}
 	}
 }
