@@ -63,6 +63,9 @@ namespace ETModel
                 // Time.timeScale.
                 if (mWait[i].time < DateTime.Now.Ticks)
                 {
+                    // A firing timer gives up its flag, so a callback that waits again with that
+                    // flag gets a new timer instead of this one, which is dropped below.
+                    mWait[i].flag = null;
                     // A throwing callback is swallowed without a log, and its timer is still
                     // dropped like any fired one.
                     try

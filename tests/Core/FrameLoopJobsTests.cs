@@ -27,6 +27,13 @@ namespace Hall.Tests.Core
 			uint first = HelperTimer.Wait(10f, () => { }, "core-flag", true);
 			Assert.Equal(first, HelperTimer.Wait(10f, () => { }, "core-flag", true));
 			HelperTimer.KillByFlag("core-flag");
+
+			// a callback that waits again with its own flag is scheduled anew
+			int ticks = 0;
+			Action tick = null;
+			tick = () => { if (++ticks < 2) HelperTimer.Wait(0.01f, tick, "core-again", true); };
+			HelperTimer.Wait(0.01f, tick, "core-again", true);
+			Assert.True(EngineLoop.RunUntil(() => ticks == 2, 5f));
 		}
 
 		private static IEnumerator Child(List<string> steps)
