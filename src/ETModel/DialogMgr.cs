@@ -87,7 +87,10 @@ namespace ETModel
 				Handler = ok,
 				CloseViewBeforeHandler = okAutoClose,
 			};
-			confirm.SetView(content, UIConfirmComponent.ViewType.OneBtn, btnInfo, btnInfo, title, canResponse, anchor, showTime);
+			// The hidden left button carries the handler that runs when showTime ends.
+			UIConfirmComponent.FelxibleButtonInfo timeInfo = btnInfo;
+			timeInfo.Handler = showTimeHandler;
+			confirm.SetView(content, UIConfirmComponent.ViewType.OneBtn, timeInfo, btnInfo, title, canResponse, anchor, showTime);
 			return confirm;
 		}
 

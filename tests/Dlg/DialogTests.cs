@@ -83,6 +83,13 @@ namespace Hall.Tests.Dlg
 			Assert.False(panel.activeSelf);
 			Assert.Equal(1, quitted);
 			Assert.Single(panels.Cast<Transform>(), t => t.name == "Panel_Confirm");
+
+			// one button with a display time: when it ends, the time handler runs, not the button's
+			int timedOut = 0;
+			DialogMgr.ShowConfirmViewOneBtn("wait", () => retried++, showTime: 0.05f, showTimeHandler: () => timedOut++);
+			Assert.True(EngineLoop.RunUntil(() => !panel.activeSelf, 5f));
+			Assert.Equal(1, timedOut);
+			Assert.Equal(1, retried);
 		}
 
 		[Fact]
