@@ -67,8 +67,8 @@ namespace ETModel
 		}
 
 		/// <summary>
-		/// Drops the cache entries without unloading the bundle, so a later GetAsset reloads from
-		/// disk with a fresh reference count.
+		/// Drops the cache entries and releases the bundle's file, leaving assets already taken from
+		/// it alive, so a later GetAsset reloads from disk with a fresh reference count.
 		/// </summary>
 		public void ClearAppointedABCache(string assetName, string path)
 		{
@@ -76,6 +76,7 @@ namespace ETModel
 			Log.Info("ClearAppointedABCache: fullAbName = " + fullAbName);
 			if (bundles.ContainsKey(fullAbName))
 			{
+				bundles[fullAbName].AssetBundle?.Unload(false);
 				bundles.Remove(fullAbName);
 				Log.Info("ClearAppointedABCache: fullAbName = " + fullAbName + ", bundles remove success");
 			}
@@ -424,9 +425,8 @@ namespace ETModel
 
 		public void UnloadCommonAsset(string assetName, string path)
 		{
-			// The bundle name is built from "RawImages/", not from the path argument, matching how
-			// GetRawSprite names its bundles.
-			string bundleName = GetABName(assetName, "RawImages/");
+			// The bundle name is built from the path, as GetCommonAsset names it.
+			string bundleName = GetABName(assetName, path);
 			
 			if (bundles.ContainsKey(bundleName))
 			{

@@ -87,6 +87,13 @@ namespace Hall.Tests.Res
 			res.UnloadBundle("common@config__hallnote");
 			Assert.DoesNotContain("common@config__", res.DebugString());
 
+			// a cleared cache loads the bundle again, and a common asset unloads by its own path
+			Assert.Equal("note", res.GetAsset<TextAsset>("HallNote", "Config/").text);
+			res.ClearAppointedABCache("HallNote", "Config/");
+			Assert.Equal("note", res.GetAsset<TextAsset>("HallNote", "Config/").text);
+			res.UnloadCommonAsset("HallNote", "Config/");
+			Assert.DoesNotContain("common@config__hallnote", res.DebugString());
+
 			// sprites of a raw-image bundle
 			Bundle("common", "common@rawimages__bg", ("bg.png", ""));
 			Assert.Equal("bg", res.GetRawSprite("bg").name);
