@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using ETModel;
+using ETModel.BuryingID;
 using StubServer;
 using TalkingDataSDK;
 using UnityEngine;
@@ -112,6 +113,10 @@ namespace Hall.Tests.Plat
 			Assert.Equal("Android", fields["platform"]);
 			Assert.Equal("2", fields["net"]);
 			Assert.Equal(UserInfo.UUID, fields["uuid"]);
+
+			// an event is reported by its own name
+			CommonManager.EventBuryingPoint(EM_ModuleId.LOGIN, EM_ViewId.LOGIN, EM_EventId.LOGIN_auto_account_login, EM_ViewId.NONE);
+			Assert.Equal("LOGIN_auto_account_login", ((Dictionary<string, object>)TalkingDataLog.Calls.Last().Args[1])["eventid"]);
 
 			// account setters that Lua calls on the singleton are dropped until Lua sets an account
 			CodeBundle.NewScene();

@@ -250,7 +250,7 @@ namespace ETModel.BuryingID
         LOGIN_auto_account_login = 303,
         LOGIN_auto_wechat_login = 304,
         LOGIN_auto_third_sdk_login = 305,
-        LOGIN_SUCCESS = 303,
+        LOGIN_SUCCESS = 306,
         /// <summary>
         /// Subgame events use 1501 to 1516 with 1503 to 1505 unassigned, so no code may assume
         /// every number in the range is a member.
