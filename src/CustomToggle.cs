@@ -70,7 +70,7 @@ public partial class CustomToggle : Selectable,IPointerClickHandler, ISubmitHand
 
 	protected override void OnDidApplyAnimationProperties()
 	{
-		bool oldValue = UnSelect.activeSelf;
+		bool oldValue = OnSelect.activeSelf;
 		if (m_IsOn != oldValue)
 		{
 			m_IsOn = oldValue;
