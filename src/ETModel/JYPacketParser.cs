@@ -71,8 +71,8 @@ namespace ETModel
                     else
                     {
                         this.buffer.Read(this.msgBuffer, index, tmepMsgLen - index);
-                        // Starting at 4 leaves the header bytes unchanged. The bound is the header
-                        // length, counted from the start of msgBuffer.
+                        // Starting at 4 leaves the header bytes unchanged. The bound is the length
+                        // given in the header, which counts the header bytes too.
                         for (int i = index; i < tmepMsgLen; i++)
                         {
                             this.msgBuffer[i] = (byte)(this.msgBuffer[i] ^ 123);//解密

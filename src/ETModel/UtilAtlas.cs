@@ -147,15 +147,13 @@ public static class UtilAtlas
 	/// <summary>
 	/// 设置图片的透明度
 	/// </summary>
-	public static void SetAlpha(this Image image, int alpha)
+	public static void SetAlpha(this Image image, float alpha)
 	{
 		if (image == null)
 		{
 			Log.Error("SetAlpha ERROR ： image is null !!!!");
 			return;
 		}
-		// Color channels are 0..1 floats, so an int alpha gives 0 for transparent and any value of
-		// 1 or more for opaque.
 		image.color = new Color(image.color.r, image.color.g, image.color.b, alpha);
 	}
 

@@ -155,6 +155,8 @@ namespace Hall.Tests.UI2
 			Assert.Equal("25%", tip.text);
 			image.SmoothValue(1f, 10, tip, false);
 			Assert.Equal("38%", tip.text);
+			image.SetAlpha(0.5f);
+			Assert.Equal(0.5f, image.color.a);
 
 			var holder = new GameObject("holder");
 			var got = new List<object>();
