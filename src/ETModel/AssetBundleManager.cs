@@ -71,7 +71,7 @@ namespace ETModel
 			LoadAssetBundle(chain.param.assetBundleName);
 			yield return operation;
 
-			if (operation != null && operation.IsDone())
+			if (operation.IsDone())
 			{
 				if (chain.action != null)
 				{
